@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class ClickHandler : MonoBehaviour, IPointerDownHandler
+{
+    public void OnPointerDown(PointerEventData eventData)
+    {
+        string who = this.gameObject.name;
+        GameObject.Find("MainCamera").SendMessage(who);
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ObjectDeleter : MonoBehaviour {
+	
+	public float DeleteTime;
+	
+	
+	// Use this for initialization
+	void Start () {
+		
+		Destroy(gameObject, DeleteTime);
+	}
+	
+    }
