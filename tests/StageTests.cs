@@ -1,0 +1,14 @@
+using Xunit;
+
+/// <summary>Each stage's playthrough from a fresh load: its wrong input's feedback, then the clear into the next scene, saved.</summary>
+public class StageTests
+{
+	[Theory]
+	[InlineData(1)]
+	public void PlaythroughClearsTheStage(int stage)
+	{
+		string prefs = Game.NewPrefs();
+		Game.PlayFile($"Stage{stage:00}", $"Stage{stage:00}", prefs);
+		Assert.Equal(stage + 1, Game.SavedStages(prefs));
+	}
+}
