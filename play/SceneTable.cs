@@ -35,7 +35,7 @@ public class SceneTable
 		{
 			string line = raw.Split('#')[0].Trim();
 			if (line.Length == 0) continue;
-			if (line.StartsWith("[")) { scenes = Anchored(line.Trim('[', ']')); continue; }
+			if (line.StartsWith("[")) { scenes = Anchored(line.Substring(1, line.Length - 2)); continue; }
 			var words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 			bool literal = Regex.IsMatch(words[0], @"^[\w/]+$");
 			rows.Add(new Row(scenes, words[0], literal ? null : Anchored(words[0]), words.Skip(1).ToArray()));

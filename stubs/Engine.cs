@@ -152,12 +152,14 @@ namespace UnityEngine
 			Log($"{e.GetType().Name}: {e.Message}{where}");
 		}
 
-		/// <summary>Empties the scene, the clock and the queues, for a host that starts the game again in the same process.</summary>
+		/// <summary>Empties the scene, the clock, the queues and the input, for a host that starts the game again in the same process.</summary>
 		public static void Reset()
 		{
 			foreach (var go in objects.ToArray()) DestroyNow(go);
 			gone.Clear(); invokes.Clear(); destroys.Clear(); tweens.Clear();
 			pendingScene = null; clock = 0;
+			Input.acceleration = Vector3.zero;
+			Input.pointerHeld = false;
 		}
 	}
 }
