@@ -218,14 +218,17 @@ namespace UnityEngine
 		public Vector3 localPosition;
 		public Vector3 localScale = Vector3.one;
 
+		/// <summary>Set, the object keeps its place in the world, as in Unity.</summary>
 		public Transform parent
 		{
 			get => parentValue;
 			set
 			{
+				var world = position;
 				parentValue?.children.Remove(this);
 				parentValue = value;
 				value?.children.Add(this);
+				position = world;
 			}
 		}
 
