@@ -83,6 +83,13 @@ public class Host
 		return go;
 	}
 
+	/// <summary>An object whose colliders are all disabled is neither clicked nor touched.</summary>
+	static bool Off(GameObject go)
+	{
+		var colliders = go.GetComponents<Collider>();
+		return colliders.Length > 0 && colliders.All(c => !c.enabled);
+	}
+
 	/// <summary>Sends an event to every script of the object that handles it, as Unity's EventSystem does.</summary>
 	static void Send<T>(GameObject go, Action<T> call)
 	{
@@ -94,8 +101,7 @@ public class Host
 	{
 		var go = Target(name);
 		if (go == null) return;
-		var colliders = go.GetComponents<Collider>();
-		if (colliders.Length > 0 && colliders.All(c => !c.enabled)) { Engine.Step(); return; }
+		if (Off(go)) { Engine.Step(); return; }
 		SceneTable.GiveClickHandler(go, SceneManager.GetActiveScene().name);
 		var data = new PointerEventData { position = new Vector2(540, 960) };
 		Input.mousePosition = data.position;
@@ -147,7 +153,7 @@ public class Host
 	{
 		var first = Target(a);
 		var second = Target(b);
-		if (first == null || second == null) return;
+		if (first == null || second == null || Off(first) || Off(second)) { Engine.Step(); return; }
 		Touch(first, second, collision, trigger);
 		Touch(second, first, collision, trigger);
 		Engine.Step();
