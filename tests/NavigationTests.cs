@@ -6,8 +6,8 @@ public class NavigationTests
 	public void TitleLeadsThroughTheSelectScreenToStage01AndProgressIsKept()
 	{
 		string prefs = Game.NewPrefs();
-		string log = Game.Process("click ButtonPushSSelect1\nwait 1.2\nclick SSbtn03\nwait 1.2\nclick SSbtn01\nwait 1.2\n", "--prefs", prefs);
-		Assert.Matches(@"Scene loaded: TitleScene\n(.*\n)*Scene loaded: StageSelect01\nAd: Chartboost show interstitial(.*\n)*Scene loaded: Stage01", log.Replace("\r", ""));
+		string log = Game.Process("click ButtonPushInfo\nwait 1.2\nclick ButtonPushTitle\nwait 1.2\nclick ButtonPushSSelect2\nwait 1.2\nclick ButtonPushTitle\nwait 1.2\nclick ButtonPushSSelect1\nwait 1.2\nclick SSbtn03\nwait 1.2\nclick SSbtn01\nwait 1.2\n", "--prefs", prefs);
+		Assert.Matches(@"Scene loaded: TitleScene\n(.*\n)*Scene loaded: Information\n(.*\n)*Scene loaded: TitleScene\n(.*\n)*Scene loaded: StageSelect02\n(.*\n)*Scene loaded: TitleScene\n(.*\n)*Scene loaded: StageSelect01\nAd: Chartboost show interstitial(.*\n)*Scene loaded: Stage01", log.Replace("\r", ""));
 		Assert.DoesNotContain("Stage03", log);
 		Assert.Equal(1, Game.SavedStages(prefs));
 	}
