@@ -74,8 +74,6 @@ public class Host
 
 	static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
-	static GameObject Live(string name) => Engine.Objects.FirstOrDefault(go => go.name == name && go.activeInHierarchy);
-
 	GameObject Target(string name)
 	{
 		var go = GameObject.Find(name);
@@ -171,7 +169,7 @@ public class Host
 
 	static string Describe(string name)
 	{
-		var go = Live(name);
+		var go = Engine.Live(name);
 		if (go == null) return $"{name}: not in the scene";
 		var t = go.transform;
 		var lines = new System.Collections.Generic.List<string>

@@ -32,15 +32,21 @@ namespace UnityEngine
 			go.Wake();
 		}
 
-		public static IEnumerable<GameObject> Objects => objects.ToArray();
+		/// <summary>The live, active object of that name in the scene, none made.</summary>
+		public static GameObject Live(string name)
+		{
+			foreach (var go in objects)
+				if (!go.destroyed && go.name == name && go.activeInHierarchy) return go;
+			return null;
+		}
 
 		/// <summary>Runs one frame: Start, Update, due invokes, tweens, due destroys, then the end of the frame.</summary>
 		public static void Step()
 		{
 			clock += FrameTime;
-			foreach (var mb in Live())
+			foreach (var mb in Behaviours())
 				if (!mb.started) { mb.started = true; Call(mb, "Start"); }
-			foreach (var mb in Live())
+			foreach (var mb in Behaviours())
 				if (mb.started) Call(mb, "Update");
 			foreach (var inv in invokes.ToArray())
 				if (inv.due <= clock + 1e-6) { invokes.Remove(inv); if (!inv.target.destroyed) Call(inv.target, inv.method); }
@@ -53,7 +59,7 @@ namespace UnityEngine
 			for (int i = 0, n = (int)Math.Round(seconds / FrameTime); i < n; i++) Step();
 		}
 
-		static IEnumerable<MonoBehaviour> Live()
+		static IEnumerable<MonoBehaviour> Behaviours()
 		{
 			var list = new List<MonoBehaviour>();
 			foreach (var go in objects.ToArray())

@@ -68,9 +68,8 @@ namespace UnityEngine
 		/// <summary>The live, active object of that name; one not yet made is made (the scene file held it); a destroyed one is gone.</summary>
 		public static GameObject Find(string name)
 		{
-			foreach (var go in Engine.objects)
-				if (!go.destroyed && go.name == name && go.activeInHierarchy) return go;
-			if (Engine.gone.Contains(name)) return null;
+			var live = Engine.Live(name);
+			if (live != null || Engine.gone.Contains(name)) return live;
 			var made = new GameObject(name);
 			Engine.Build(made, Engine.Compose);
 			return made;
