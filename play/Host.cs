@@ -146,25 +146,26 @@ public class Host
 		Engine.Step();
 	}
 
-	/// <summary>The contact no engine computes here: each side's OnCollisionEnter / OnTrigger... with the other.</summary>
+	/// <summary>The contact no engine computes here: each side's OnTrigger... with the other where either collider is a trigger, else OnCollisionEnter.</summary>
 	void Contact(string a, string b, string collision, string trigger)
 	{
 		var first = Target(a);
 		var second = Target(b);
 		if (first == null || second == null || Off(first) || Off(second)) { Engine.Step(); return; }
-		Touch(first, second, collision, trigger);
-		Touch(second, first, collision, trigger);
+		bool isTrigger = ColliderOf(first).isTrigger || ColliderOf(second).isTrigger;
+		string message = isTrigger ? trigger : collision;
+		Touch(first, second, message, isTrigger);
+		Touch(second, first, message, isTrigger);
 		Engine.Step();
 	}
 
-	static void Touch(GameObject self, GameObject other, string collision, string trigger)
+	static Collider ColliderOf(GameObject go) => go.GetComponents<Collider>().FirstOrDefault() ?? go.GetComponent<BoxCollider>();
+
+	static void Touch(GameObject self, GameObject other, string message, bool isTrigger)
 	{
-		var collider = other.GetComponents<Collider>().FirstOrDefault() ?? other.GetComponent<BoxCollider>();
+		if (message == null) return;
 		foreach (var script in self.GetComponents<MonoBehaviour>())
-		{
-			if (collision != null) Engine.Message(script, collision, new Collision(other));
-			Engine.Message(script, trigger, collider);
-		}
+			Engine.Message(script, message, isTrigger ? ColliderOf(other) : new Collision(other));
 	}
 
 	static string Describe(string name)
