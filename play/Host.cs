@@ -118,7 +118,9 @@ public class Host
 	{
 		var go = Target(name);
 		if (go == null) return;
+		if (Off(go)) { Engine.Step(); return; }
 		var data = new PointerEventData { position = new Vector2(540, 960) };
+		Send<IPointerDownHandler>(go, h => h.OnPointerDown(data));
 		Send<IBeginDragHandler>(go, h => h.OnBeginDrag(data));
 		Engine.Step();
 		for (int i = 0; i < Steps && go != null; i++)
@@ -129,6 +131,7 @@ public class Host
 			Engine.Step();
 		}
 		if (go != null) Send<IEndDragHandler>(go, h => h.OnEndDrag(data));
+		if (go != null) Send<IPointerUpHandler>(go, h => h.OnPointerUp(data));
 		Engine.Step();
 	}
 
