@@ -167,8 +167,9 @@ public class Host
 	static void Touch(GameObject self, GameObject other, string message, bool isTrigger)
 	{
 		if (message == null) return;
+		object with = isTrigger ? ColliderOf(other) : new Collision(other);
 		foreach (var script in self.GetComponents<MonoBehaviour>())
-			Engine.Message(script, message, isTrigger ? ColliderOf(other) : new Collision(other));
+			Engine.Message(script, message, with);
 	}
 
 	static string Describe(string name)
