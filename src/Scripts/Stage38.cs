@@ -203,13 +203,13 @@ public class Stage38 : MonoBehaviour {
 		Wakka01.GetComponent<BoxCollider> ().enabled = false;
 
 		if (btnhen01 == 1) {
-			Wakka01.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka01.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f);
 		} else if (btnhen01 == 2) {
-			Wakka01.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka01.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f);
 		} else if (btnhen01 == 3) {
-			Wakka01.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka01.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f);
 		} else if (btnhen01 == 4) {
-			Wakka01.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka01.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
 		hanbetus01 ();
@@ -230,13 +230,13 @@ public class Stage38 : MonoBehaviour {
 		GameObject Wakka02 = GameObject.Find("wakka002");
 		Wakka02.GetComponent<BoxCollider> ().enabled = false;
 		if (btnhen02 == 1) {
-			Wakka02.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka02.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f);
 		} else if (btnhen02 == 2) {
-			Wakka02.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka02.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f);
 		} else if (btnhen02 == 3) {
-			Wakka02.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka02.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f);
 		} else if (btnhen02 == 4) {
-			Wakka02.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka02.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
 		hanbetus01 ();
@@ -257,13 +257,13 @@ public class Stage38 : MonoBehaviour {
 		GameObject Wakka03 = GameObject.Find("wakka003");
 		Wakka03.GetComponent<BoxCollider> ().enabled = false;
 		if (btnhen03 == 1) {
-			Wakka03.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka03.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f);
 		} else if (btnhen03 == 2) {
-			Wakka03.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka03.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f);
 		} else if (btnhen03 == 3) {
-			Wakka03.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka03.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f);
 		} else if (btnhen03 == 4) {
-			Wakka03.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka03.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
 		hanbetus01 ();
@@ -284,13 +284,13 @@ public class Stage38 : MonoBehaviour {
 		GameObject Wakka04 = GameObject.Find("wakka004");
 		Wakka04.GetComponent<BoxCollider> ().enabled = false;
 		if (btnhen04 == 1) {
-			Wakka04.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka04.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f);
 		} else if (btnhen04 == 2) {
-			Wakka04.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka04.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f);
 		} else if (btnhen04 == 3) {
-			Wakka04.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka04.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f);
 		} else if (btnhen04 == 4) {
-			Wakka04.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka04.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
 		hanbetus01 ();
@@ -311,13 +311,13 @@ public class Stage38 : MonoBehaviour {
 		GameObject Wakka05 = GameObject.Find("wakka005");
 		Wakka05.GetComponent<BoxCollider> ().enabled = false;
 		if (btnhen05 == 1) {
-			Wakka05.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka05.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f);
 		} else if (btnhen05 == 2) {
-			Wakka05.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka05.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f);
 		} else if (btnhen05 == 3) {
-			Wakka05.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka05.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f);
 		} else if (btnhen05 == 4) {
-			Wakka05.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka05.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
 		hanbetus01 ();
@@ -338,13 +338,13 @@ public class Stage38 : MonoBehaviour {
 		GameObject Wakka06 = GameObject.Find("wakka006");
 		Wakka06.GetComponent<BoxCollider> ().enabled = false;
 		if (btnhen06 == 1) {
-			Wakka06.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka06.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f);
 		} else if (btnhen06 == 2) {
-			Wakka06.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka06.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f);
 		} else if (btnhen06 == 3) {
-			Wakka06.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka06.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f);
 		} else if (btnhen06 == 4) {
-			Wakka06.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka06.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
 		hanbetus01 ();
@@ -365,13 +365,13 @@ public class Stage38 : MonoBehaviour {
 		GameObject Wakka07 = GameObject.Find("wakka007");
 		Wakka07.GetComponent<BoxCollider> ().enabled = false;
 		if (btnhen07 == 1) {
-			Wakka07.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka07.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f);
 		} else if (btnhen07 == 2) {
-			Wakka07.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka07.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f);
 		} else if (btnhen07 == 3) {
-			Wakka07.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka07.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f);
 		} else if (btnhen07 == 4) {
-			Wakka07.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka07.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
 		hanbetus01 ();
@@ -392,13 +392,13 @@ public class Stage38 : MonoBehaviour {
 		GameObject Wakka08 = GameObject.Find("wakka008");
 		Wakka08.GetComponent<BoxCollider> ().enabled = false;
 		if (btnhen08 == 1) {
-			Wakka08.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka08.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f);
 		} else if (btnhen08 == 2) {
-			Wakka08.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka08.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f);
 		} else if (btnhen08 == 3) {
-			Wakka08.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka08.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f);
 		} else if (btnhen08 == 4) {
-			Wakka08.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka08.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
 		hanbetus01 ();
@@ -419,13 +419,13 @@ public class Stage38 : MonoBehaviour {
 		GameObject Wakka09 = GameObject.Find("wakka009");
 		Wakka09.GetComponent<BoxCollider> ().enabled = false;
 		if (btnhen09 == 1) {
-			Wakka09.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka09.transform.DOLocalRotate (new Vector3(0, 360, 0), 0.2f);
 		} else if (btnhen09 == 2) {
-			Wakka09.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka09.transform.DOLocalRotate (new Vector3(0, 90, 0), 0.2f);
 		} else if (btnhen09 == 3) {
-			Wakka09.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka09.transform.DOLocalRotate (new Vector3(0, 180, 0), 0.2f);
 		} else if (btnhen09 == 4) {
-			Wakka09.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f, RotateMode.LocalAxisAdd);
+			Wakka09.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
 		hanbetus01 ();

@@ -72,21 +72,21 @@ public class Stage25 : MonoBehaviour {
 		}
 		GameObject Yajirushi01 = GameObject.Find ("Yajirushi01");
 		if(btnhen01 == 1){
-			Yajirushi01.transform.DORotate(new Vector3(0f,0f,90f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi01.transform.DORotate(new Vector3(0f,0f,90f),0.1f);
 		}else if(btnhen01 == 2){	
-			Yajirushi01.transform.DORotate(new Vector3(0f,0f,135f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi01.transform.DORotate(new Vector3(0f,0f,135f),0.1f);
 		}else if(btnhen01 == 3){	
-			Yajirushi01.transform.DORotate(new Vector3(0f,0f,180f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi01.transform.DORotate(new Vector3(0f,0f,180f),0.1f);
 		}else if(btnhen01 == 4){	
-			Yajirushi01.transform.DORotate(new Vector3(0f,0f,225f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi01.transform.DORotate(new Vector3(0f,0f,225f),0.1f);
 		}else if(btnhen01 == 5){	
-			Yajirushi01.transform.DORotate(new Vector3(0f,0f,270f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi01.transform.DORotate(new Vector3(0f,0f,270f),0.1f);
 		}else if(btnhen01 == 6){	
-			Yajirushi01.transform.DORotate(new Vector3(0f,0f,315f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi01.transform.DORotate(new Vector3(0f,0f,315f),0.1f);
 		}else if(btnhen01 == 7){	
-			Yajirushi01.transform.DORotate(new Vector3(0f,0f,360f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi01.transform.DORotate(new Vector3(0f,0f,360f),0.1f);
 		}else if(btnhen01 == 8){		
-			Yajirushi01.transform.DORotate(new Vector3(0f,0f,45f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi01.transform.DORotate(new Vector3(0f,0f,45f),0.1f);
 		}
 		BtnHnatei();
 	}
@@ -99,21 +99,21 @@ public class Stage25 : MonoBehaviour {
 		}
 		GameObject Yajirushi02 = GameObject.Find ("Yajirushi02");
 		if(btnhen02 == 1){
-			Yajirushi02.transform.DORotate(new Vector3(0f,0f,90f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi02.transform.DORotate(new Vector3(0f,0f,90f),0.1f);
 		}else if(btnhen02 == 2){	
-			Yajirushi02.transform.DORotate(new Vector3(0f,0f,135f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi02.transform.DORotate(new Vector3(0f,0f,135f),0.1f);
 		}else if(btnhen02 == 3){	
-			Yajirushi02.transform.DORotate(new Vector3(0f,0f,180f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi02.transform.DORotate(new Vector3(0f,0f,180f),0.1f);
 		}else if(btnhen02 == 4){	
-			Yajirushi02.transform.DORotate(new Vector3(0f,0f,225f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi02.transform.DORotate(new Vector3(0f,0f,225f),0.1f);
 		}else if(btnhen02 == 5){	
-			Yajirushi02.transform.DORotate(new Vector3(0f,0f,270f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi02.transform.DORotate(new Vector3(0f,0f,270f),0.1f);
 		}else if(btnhen02 == 6){	
-			Yajirushi02.transform.DORotate(new Vector3(0f,0f,315f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi02.transform.DORotate(new Vector3(0f,0f,315f),0.1f);
 		}else if(btnhen02 == 7){	
-			Yajirushi02.transform.DORotate(new Vector3(0f,0f,360f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi02.transform.DORotate(new Vector3(0f,0f,360f),0.1f);
 		}else if(btnhen02 == 8){		
-			Yajirushi02.transform.DORotate(new Vector3(0f,0f,45f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi02.transform.DORotate(new Vector3(0f,0f,45f),0.1f);
 		}
 		BtnHnatei();
 	}
@@ -125,21 +125,21 @@ public class Stage25 : MonoBehaviour {
 		}
 		GameObject Yajirushi03 = GameObject.Find ("Yajirushi03");
 		if(btnhen03 == 1){
-			Yajirushi03.transform.DORotate(new Vector3(0f,0f,90f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi03.transform.DORotate(new Vector3(0f,0f,90f),0.1f);
 		}else if(btnhen03 == 2){	
-			Yajirushi03.transform.DORotate(new Vector3(0f,0f,135f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi03.transform.DORotate(new Vector3(0f,0f,135f),0.1f);
 		}else if(btnhen03 == 3){	
-			Yajirushi03.transform.DORotate(new Vector3(0f,0f,180f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi03.transform.DORotate(new Vector3(0f,0f,180f),0.1f);
 		}else if(btnhen03 == 4){	
-			Yajirushi03.transform.DORotate(new Vector3(0f,0f,225f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi03.transform.DORotate(new Vector3(0f,0f,225f),0.1f);
 		}else if(btnhen03 == 5){	
-			Yajirushi03.transform.DORotate(new Vector3(0f,0f,270f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi03.transform.DORotate(new Vector3(0f,0f,270f),0.1f);
 		}else if(btnhen03 == 6){	
-			Yajirushi03.transform.DORotate(new Vector3(0f,0f,315f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi03.transform.DORotate(new Vector3(0f,0f,315f),0.1f);
 		}else if(btnhen03 == 7){	
-			Yajirushi03.transform.DORotate(new Vector3(0f,0f,360f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi03.transform.DORotate(new Vector3(0f,0f,360f),0.1f);
 		}else if(btnhen03 == 8){		
-			Yajirushi03.transform.DORotate(new Vector3(0f,0f,45f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi03.transform.DORotate(new Vector3(0f,0f,45f),0.1f);
 		}
 		BtnHnatei();
 	}
@@ -151,21 +151,21 @@ public class Stage25 : MonoBehaviour {
 		}
 		GameObject Yajirushi04 = GameObject.Find ("Yajirushi04");
 		if(btnhen04 == 1){
-			Yajirushi04.transform.DORotate(new Vector3(0f,0f,90f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi04.transform.DORotate(new Vector3(0f,0f,90f),0.1f);
 		}else if(btnhen04 == 2){	
-			Yajirushi04.transform.DORotate(new Vector3(0f,0f,135f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi04.transform.DORotate(new Vector3(0f,0f,135f),0.1f);
 		}else if(btnhen04 == 3){	
-			Yajirushi04.transform.DORotate(new Vector3(0f,0f,180f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi04.transform.DORotate(new Vector3(0f,0f,180f),0.1f);
 		}else if(btnhen04 == 4){	
-			Yajirushi04.transform.DORotate(new Vector3(0f,0f,225f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi04.transform.DORotate(new Vector3(0f,0f,225f),0.1f);
 		}else if(btnhen04 == 5){	
-			Yajirushi04.transform.DORotate(new Vector3(0f,0f,270f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi04.transform.DORotate(new Vector3(0f,0f,270f),0.1f);
 		}else if(btnhen04 == 6){	
-			Yajirushi04.transform.DORotate(new Vector3(0f,0f,315f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi04.transform.DORotate(new Vector3(0f,0f,315f),0.1f);
 		}else if(btnhen04 == 7){	
-			Yajirushi04.transform.DORotate(new Vector3(0f,0f,360f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi04.transform.DORotate(new Vector3(0f,0f,360f),0.1f);
 		}else if(btnhen04 == 8){		
-			Yajirushi04.transform.DORotate(new Vector3(0f,0f,45f),0.1f, RotateMode.LocalAxisAdd);
+			Yajirushi04.transform.DORotate(new Vector3(0f,0f,45f),0.1f);
 		}
 		BtnHnatei();
 	}

@@ -71,13 +71,13 @@ public class Stage10 : MonoBehaviour
 	void Toub02(){
 		GameObject.Find ("SoundManegers").SendMessage ("SE_006");
 		GameObject box = GameObject.Find ("Slideboxs");
-		box.transform.DOLocalRotate(new Vector3(0,box.transform.eulerAngles.y+30.0f,0),0.15f,RotateMode.LocalAxisAdd);
+		box.transform.DOLocalRotate(new Vector3(0,30.0f,0),0.15f,RotateMode.LocalAxisAdd);
 	}
 	// RockToub03
 	void Toub03(){
 		GameObject.Find ("SoundManegers").SendMessage ("SE_006");
 		GameObject box = GameObject.Find ("Slideboxs");
-		box.transform.DOLocalRotate(new Vector3(0,box.transform.eulerAngles.y-30.0f,0),0.15f,RotateMode.LocalAxisAdd);
+		box.transform.DOLocalRotate(new Vector3(0,-30.0f,0),0.15f,RotateMode.LocalAxisAdd);
 	}
 
 	// TableMove
