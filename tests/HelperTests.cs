@@ -8,9 +8,9 @@ public class HelperTests
 	[InlineData("Stage14", "show ShadowProjector02\n> position (-0.4, 0.01, 1)\nhit Tamatama02 Stage14Triger\nwait 1.9\nshow Sparks001(Clone)\n> ObjectDeleter\nwait 0.2\nshow Sparks001(Clone)\n> Sparks001(Clone): not in the scene\nshow ShadowProjector02\n> not in the scene")]
 	// AutiMove travels to its target, AutiMove2 by its distance, each deleted after its time.
 	[InlineData("Stage22", "click Toub01\nwait 2.5\nshow Skip01(Clone)\n> position (6, 0, 1.3)\nwait 0.3\nshow Skip01(Clone)\n> not in the scene\nwait 2.4\nshow Skip02(Clone)\n> position (-6, 0, -1.3)")]
-	// HitSound sounds once, on its first contact, if that is the floor.
+	// HitSound sounds once, on its first contact with the floor.
 	[InlineData("Stage11", "click Item04\nclick Toub01\nclick Itemget001\nclick Item01\nclick neji001\nhit nejiochisan(Clone) Floor\n> Sound: NejiFall\nhit nejiochisan(Clone) Floor\n!> NejiFall")]
-	[InlineData("Stage11", "click Item04\nclick Toub01\nclick Itemget001\nclick Item01\nclick neji001\nhit nejiochisan(Clone) Kabe\nhit nejiochisan(Clone) Floor\n!> NejiFall")]
+	[InlineData("Stage11", "click Item04\nclick Toub01\nclick Itemget001\nclick Item01\nclick neji001\nhit nejiochisan(Clone) Kabe\nhit nejiochisan(Clone) Floor\n> Sound: NejiFall")]
 	// ShadouMove2 keeps above its ball when the stage moves it.
 	[InlineData("Stage35", "hit Sphere01 OchiTriger03\nwait 0.1\nshow SphereMarker\n> position (1.5, 9.55, 2)")]
 	// DrugHandler04 turns, DrugHandler05 and 07 slide to their limits.

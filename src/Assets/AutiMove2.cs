@@ -11,7 +11,7 @@ public class AutiMove2 : MonoBehaviour {
 
     void Start()
     {
-        transform.DOLocalMove(new Vector3(transform.position.x + MoveX, transform.position.y + MoveY, transform.position.z + MoveZ), MoveTime).SetEase(Ease.Linear);
+        transform.DOLocalMove(new Vector3(transform.localPosition.x + MoveX, transform.localPosition.y + MoveY, transform.localPosition.z + MoveZ), MoveTime).SetEase(Ease.Linear);
     }
 
 }

@@ -20,9 +20,9 @@ public class HitSound : MonoBehaviour {
 
         if (!triger01)
         {
-            triger01 = true;
             if (collision.gameObject.tag == "Player")
             {
+                triger01 = true;
                 sound01.PlayOneShot(sound01.clip);
             }
         }
