@@ -23,7 +23,7 @@ public class UIEventHandler : MonoBehaviour {
 		GameObject.Find ("SoundManegers").SendMessage ("SE_001");
 		GameObject camerab = GameObject.Find("MainCamera");
 		camerab.transform.DOLocalMove(new Vector3(0, 1.3f, -6f), 0.5f, false);
-		camerab.transform.DORotate(new Vector3 (0,0,0),0.5f,DG.Tweening.RotateMode.Fast);
+		camerab.transform.DORotate(new Vector3 (0,0,0),0.5f,RotateMode.Fast);
 		GameObject eyeCanvas = GameObject.Find("CanvasYajirishi");
 		eyeCanvas.GetComponent<Canvas>().enabled = false;
 	}

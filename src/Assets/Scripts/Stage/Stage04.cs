@@ -23,7 +23,7 @@ public class Stage04 : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		UnityEngine.Physics.gravity = new Vector3(0.0F,-9.81F,0.0F);
+		Physics.gravity = new Vector3(0.0F,-9.81F,0.0F);
 
 		int Stages  = PlayerPrefs.GetInt ("Stages");//0
 		if (Stages  < 4 ) {
@@ -37,8 +37,8 @@ public class Stage04 : MonoBehaviour {
 	}
 
 	void ClearFlug(){
-		GameObject Rock_3 = GameObject.Find("DoorRotate");
-		if (Rock_3.transform.localEulerAngles.y > 100  ) {
+		GameObject DoorRotate = GameObject.Find("DoorRotate");
+		if (DoorRotate.transform.localEulerAngles.y > 100  ) {
 			GameObject.Find("UIEventHandler").SendMessage("StageClear","LoadStage05");
 		}
 	}
@@ -48,8 +48,8 @@ public class Stage04 : MonoBehaviour {
 			if (DoorOpenFlug == false) {
 				DoorOpenFlug = true;
 				GameObject.Find("SoundManegers").SendMessage("SE_004");
-				GameObject Rock_3 = GameObject.Find("DoorRotate");
-				Rock_3.transform.DORotate(new Vector3(0.0f,110.0f,0.0f),0.3f);
+				GameObject DoorRotate = GameObject.Find("DoorRotate");
+				DoorRotate.transform.DORotate(new Vector3(0.0f,110.0f,0.0f),0.3f);
 
 				GameObject.Find("Btn01").GetComponent<BoxCollider> ().enabled=false;
 				GameObject.Find("Btn02").GetComponent<BoxCollider> ().enabled=false;
@@ -295,19 +295,19 @@ public class Stage04 : MonoBehaviour {
 			if (tottehen01 == 0 && tottehen02 == 2 && tottehen03 == 0 &&
 				tottehen05 == 2 && tottehen06 == 0 && sageflug) {
 				GameObject.Find("SoundManegers").SendMessage("SE_004");
-				GameObject kernel_0 = GameObject.Find("signal01");
-				kernel_0.GetComponent<Renderer>().material.color = new Color(0.2f,0.4f,0.0f,1.0f);
+				GameObject signal01 = GameObject.Find("signal01");
+				signal01.GetComponent<Renderer>().material.color = new Color(0.2f,0.4f,0.0f,1.0f);
 				UnRockFlug = true;
 
 			} else {
-				GameObject kernel_01 = GameObject.Find("signal01");
-				kernel_01.GetComponent<Renderer>().material.color = new Color(0.8f,0.0f,0.0f,1.0f);
+				GameObject signal01 = GameObject.Find("signal01");
+				signal01.GetComponent<Renderer>().material.color = new Color(0.8f,0.0f,0.0f,1.0f);
 				UnRockFlug = false;
 
 			}
 		} else {
-			GameObject kernel_01 = GameObject.Find("signal01");
-			kernel_01.GetComponent<Renderer>().material.color = new Color(0.8f,0.0f,0.0f,1.0f);
+			GameObject signal01 = GameObject.Find("signal01");
+			signal01.GetComponent<Renderer>().material.color = new Color(0.8f,0.0f,0.0f,1.0f);
 			UnRockFlug = false;
 		}
 	}
