@@ -19,15 +19,15 @@ namespace UnityEngine
 			if (go != null) go.keep = true;
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			var go = original is Component c ? c.gameObject : (GameObject)original;
+			var go = original is Component c ? c.gameObject : original as GameObject;
 			var copy = go.Clone(null);
 			copy.name = go.name + "(Clone)";
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			copy.Wake();
-			return original is Component oc ? copy.GetComponent(oc.GetType()) : copy;
+			return (T)(original is Component oc ? copy.GetComponent(oc.GetType()) : (Object)copy);
 		}
 
 		// A destroyed object compares equal to null, as in Unity.

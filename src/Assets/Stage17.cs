@@ -49,8 +49,7 @@ public class Stage17 : MonoBehaviour {
 	void Itahakaida() {
 		if(Item05 == 2){   //Item05を選択していたら
 			Destroy(GameObject.Find("Itahakaida"));
-			GameObject Itahajike;
-			Itahajike = (GameObject)Resources.Load("Itahajike");
+			GameObject Itahajike = (GameObject)Resources.Load("Itahajike");
 			Instantiate(Itahajike, new Vector3(0.0f, 1.2f, 3.9f), Quaternion.identity);
 			Invoke("ItahakaidaChien",0.2f);
 		}else{
@@ -68,8 +67,7 @@ public class Stage17 : MonoBehaviour {
 			Item03=4;
 			GameObject.Find("Item03").SendMessage("ChangeSp04");
 
-			GameObject UVBLight;
-			UVBLight = (GameObject)Resources.Load("Showersplash");
+			GameObject UVBLight = (GameObject)Resources.Load("Showersplash");
 			Instantiate(UVBLight, new Vector3(0.0f, 0.35f, -1.2f), Quaternion.identity);
 		}
 	}//Toub04

@@ -50,8 +50,7 @@ public class Stage14 : MonoBehaviour {
 	
 	//クリア！//
 	void ClearFlug () {
-		GameObject Rotate;
-		Rotate = GameObject.Find("DoorRotate");
+		GameObject Rotate = GameObject.Find("DoorRotate");
 		
 		//回転値が100より大きいなら//
 		if(Rotate.transform.localEulerAngles.y > 100.0f){
@@ -65,8 +64,7 @@ public class Stage14 : MonoBehaviour {
 				DoorOpenFlug = true;
 				GameObject.Find("SoundManegers").SendMessage("SE_004");
 				
-				GameObject Rotate;
-				Rotate = GameObject.Find("DoorRotate");
+				GameObject Rotate = GameObject.Find("DoorRotate");
 				//回転//
 				Rotate.transform.DORotate(new Vector3( 0, 110, 0 ), 0.3f) ;
 			}
@@ -102,31 +100,19 @@ public class Stage14 : MonoBehaviour {
 		if(signalhen == 1)
 		{
 			GameObject obj = GameObject.Find("signal01");
-			Renderer Renderer = obj.GetComponent<Renderer>();
-			Color color;
-			color = new Color(0.2f,0.4f,0.0f,1.0f);
-    		Renderer.material.color = color;
+			obj.GetComponent<Renderer>().material.color = new Color(0.2f,0.4f,0.0f,1.0f);
     	}else if (signalhen == 2)
 		{
 			GameObject obj = GameObject.Find("signal02");
-			Renderer Renderer = obj.GetComponent<Renderer>();
-			Color color;
-			color = new Color(0.2f,0.4f,0.0f,1.0f);
-    		Renderer.material.color = color;
+			obj.GetComponent<Renderer>().material.color = new Color(0.2f,0.4f,0.0f,1.0f);
     	}else if (signalhen == 3)
 		{
 			GameObject obj = GameObject.Find("signal03");
-			Renderer Renderer = obj.GetComponent<Renderer>();
-			Color color;
-			color = new Color(0.2f,0.4f,0.0f,1.0f);
-    		Renderer.material.color = color;
+			obj.GetComponent<Renderer>().material.color = new Color(0.2f,0.4f,0.0f,1.0f);
     	}else if (signalhen == 4)
 		{
 			GameObject obj = GameObject.Find("signal04");
-			Renderer Renderer = obj.GetComponent<Renderer>();
-			Color color;
-			color = new Color(0.2f,0.4f,0.0f,1.0f);
-    		Renderer.material.color = color;
+			obj.GetComponent<Renderer>().material.color = new Color(0.2f,0.4f,0.0f,1.0f);
     		//フラグON//
     		UnRockFlug = true;
     	}
@@ -209,16 +195,11 @@ public class Stage14 : MonoBehaviour {
 	void BtnHnatei () {
 		if(btnhen01 == 0 && btnhen02 == 0 && btnhen03 == 0&& btnhen04 == 0){
 			GameObject.Find("SoundManegers").SendMessage("SE_004");
-			BoxCollider Collider;
 			//ボタンの当たり判定を無効//
-			Collider = GameObject.Find("Btn01").GetComponent<BoxCollider>();
-			Collider.enabled = false;
-			Collider = GameObject.Find("Btn02").GetComponent<BoxCollider>();
-			Collider.enabled = false;
-			Collider = GameObject.Find("Btn03").GetComponent<BoxCollider>();
-			Collider.enabled = false;
-			Collider = GameObject.Find("Btn04").GetComponent<BoxCollider>();
-			Collider.enabled = false;
+			GameObject.Find("Btn01").GetComponent<BoxCollider>().enabled = false;
+			GameObject.Find("Btn02").GetComponent<BoxCollider>().enabled = false;
+			GameObject.Find("Btn03").GetComponent<BoxCollider>().enabled = false;
+			GameObject.Find("Btn04").GetComponent<BoxCollider>().enabled = false;
 			Invoke("BtnHnateiChien",0.3f);
 		}
 	}

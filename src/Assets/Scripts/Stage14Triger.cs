@@ -5,8 +5,7 @@ public class Stage14Triger : MonoBehaviour {
 	void OnTriggerEnter(Collider collider) {
 		if (collider.gameObject.name == "Tamatama01") {
 			GameObject.Find("SoundManegers").SendMessage("SE_021");
-			GameObject Mato;
-			Mato = GameObject.Find("Tamatama01");
+			GameObject Mato = GameObject.Find("Tamatama01");
 			//エフェクト生成//
 			GameObject particle = (GameObject)Resources.Load("Sparks001");
 			Instantiate(particle, new Vector3(Mato.transform.localPosition.x , Mato.transform.localPosition.y , Mato.transform.localPosition.z), Quaternion.identity) ;
@@ -17,8 +16,7 @@ public class Stage14Triger : MonoBehaviour {
 			GameObject.Find("MainCamera").SendMessage("SignalP");
 		}else if (collider.gameObject.name == "Tamatama02") {
 			GameObject.Find("SoundManegers").SendMessage("SE_021");
-			GameObject Mato;
-			Mato = GameObject.Find("Tamatama02");
+			GameObject Mato = GameObject.Find("Tamatama02");
 			//エフェクト生成//
 			GameObject particle = (GameObject)Resources.Load("Sparks001");
 			Instantiate(particle, new Vector3(Mato.transform.localPosition.x , Mato.transform.localPosition.y , Mato.transform.localPosition.z), Quaternion.identity) ;
@@ -29,8 +27,7 @@ public class Stage14Triger : MonoBehaviour {
 			GameObject.Find("MainCamera").SendMessage("SignalP");
 		}else if (collider.gameObject.name == "Tamatama03") {
 			GameObject.Find("SoundManegers").SendMessage("SE_021");
-			GameObject Mato;
-			Mato = GameObject.Find("Tamatama03");
+			GameObject Mato = GameObject.Find("Tamatama03");
 			//エフェクト生成//
 			GameObject particle = (GameObject)Resources.Load("Sparks001");
 			Instantiate(particle, new Vector3(Mato.transform.localPosition.x , Mato.transform.localPosition.y , Mato.transform.localPosition.z), Quaternion.identity) ;
@@ -41,8 +38,7 @@ public class Stage14Triger : MonoBehaviour {
 			GameObject.Find("MainCamera").SendMessage("SignalP");
 		}else if (collider.gameObject.name == "Tamatama04") {
 			GameObject.Find("SoundManegers").SendMessage("SE_021");
-			GameObject Mato;
-			Mato = GameObject.Find("Tamatama04");
+			GameObject Mato = GameObject.Find("Tamatama04");
 			//エフェクト生成//
 			GameObject particle = (GameObject)Resources.Load("Sparks001");
 			Instantiate(particle, new Vector3(Mato.transform.localPosition.x , Mato.transform.localPosition.y , Mato.transform.localPosition.z), Quaternion.identity) ;

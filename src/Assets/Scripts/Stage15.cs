@@ -47,8 +47,7 @@ public class Stage15 : MonoBehaviour {
 	
 	//クリア！//
 	void ClearFlug () {
-		GameObject Rotate;
-		Rotate = GameObject.Find("DoorRotate");
+		GameObject Rotate = GameObject.Find("DoorRotate");
 		
 		//回転値が95より大きいなら//
 		if(Rotate.transform.localEulerAngles.y > 95.0f){
@@ -62,8 +61,7 @@ public class Stage15 : MonoBehaviour {
 				DoorOpenFlug = true;
 				GameObject.Find("SoundManegers").SendMessage("SE_004");
 				
-				GameObject Rotate;
-				Rotate = GameObject.Find("DoorRotate");
+				GameObject Rotate = GameObject.Find("DoorRotate");
 				//回転//
 				Rotate.transform.DORotate(new Vector3( 0, 102, 0 ), 0.3f) ;
 			}
@@ -85,9 +83,7 @@ public class Stage15 : MonoBehaviour {
 		}else{
 			
 			GameObject.Find("SoundManegers").SendMessage("SE_006");
-			BoxCollider Collider;
-			Collider = GameObject.Find("Doramkan01").GetComponent<BoxCollider>();
-			Collider.enabled = false;
+			GameObject.Find("Doramkan01").GetComponent<BoxCollider>().enabled = false;
 			GameObject obj = GameObject.Find("Doramkan01");
 			obj.transform.DOLocalMove(new Vector3(obj.transform.localPosition.x, 0.06f, obj.transform.localPosition.z), 0.1f, false) ;
 			Invoke("Doramkan01Chien01",0.15f);
@@ -100,9 +96,7 @@ public class Stage15 : MonoBehaviour {
 			Invoke("Doramkan01Chien02",0.1f);
 	}
 	void Doramkan01Chien02 () {
-			BoxCollider Collider;
-			Collider = GameObject.Find("Doramkan01").GetComponent<BoxCollider>();
-			Collider.enabled = true;
+			GameObject.Find("Doramkan01").GetComponent<BoxCollider>().enabled = true;
 	}
 	
 	
@@ -115,9 +109,7 @@ public class Stage15 : MonoBehaviour {
 			obj.transform.DOLocalMove(new Vector3(-1.15f, -0.083f, 2.2f), 0.3f, false) ;
 		}else{
 			GameObject.Find("SoundManegers").SendMessage("SE_006");
-			BoxCollider Collider;
-			Collider = GameObject.Find("Doramkan02").GetComponent<BoxCollider>();
-			Collider.enabled = false;
+			GameObject.Find("Doramkan02").GetComponent<BoxCollider>().enabled = false;
 			GameObject obj = GameObject.Find("Doramkan02");
 			obj.transform.DOLocalMove(new Vector3(obj.transform.localPosition.x, 0.06f, obj.transform.localPosition.z), 0.1f, false) ;
 			Invoke("Doramkan02Chien01",0.15f);
@@ -130,9 +122,7 @@ public class Stage15 : MonoBehaviour {
 			Invoke("Doramkan02Chien02",0.1f);
 	}
 	void Doramkan02Chien02 () {
-			BoxCollider Collider;
-			Collider = GameObject.Find("Doramkan02").GetComponent<BoxCollider>();
-			Collider.enabled = true;
+			GameObject.Find("Doramkan02").GetComponent<BoxCollider>().enabled = true;
 	}
 	
 	
@@ -145,9 +135,7 @@ public class Stage15 : MonoBehaviour {
 			obj.transform.DOLocalMove(new Vector3(1.15f, -0.083f, 2.2f), 0.3f, false) ;
 		}else{
 			GameObject.Find("SoundManegers").SendMessage("SE_006");
-			BoxCollider Collider;
-			Collider = GameObject.Find("Doramkan03").GetComponent<BoxCollider>();
-			Collider.enabled = false;
+			GameObject.Find("Doramkan03").GetComponent<BoxCollider>().enabled = false;
 			GameObject obj = GameObject.Find("Doramkan03");
 			obj.transform.DOLocalMove(new Vector3(obj.transform.localPosition.x, 0.06f, obj.transform.localPosition.z), 0.1f, false) ;
 			Invoke("Doramkan03Chien01",0.15f);
@@ -160,9 +148,7 @@ public class Stage15 : MonoBehaviour {
 			Invoke("Doramkan03Chien02",0.1f);
 	}
 	void Doramkan03Chien02 () {
-			BoxCollider Collider;
-			Collider = GameObject.Find("Doramkan03").GetComponent<BoxCollider>();
-			Collider.enabled = true;
+			GameObject.Find("Doramkan03").GetComponent<BoxCollider>().enabled = true;
 	}
 	
 	//ドラムカン04//
@@ -174,9 +160,7 @@ public class Stage15 : MonoBehaviour {
 			obj.transform.DOLocalMove(new Vector3(2.52f, -0.083f, 2.2f), 0.3f, false) ;
 		}else{
 			GameObject.Find("SoundManegers").SendMessage("SE_006");
-			BoxCollider Collider;
-			Collider = GameObject.Find("Doramkan04").GetComponent<BoxCollider>();
-			Collider.enabled = false;
+			GameObject.Find("Doramkan04").GetComponent<BoxCollider>().enabled = false;
 			GameObject obj = GameObject.Find("Doramkan04");
 			obj.transform.DOLocalMove(new Vector3(obj.transform.localPosition.x, 0.06f, obj.transform.localPosition.z), 0.1f, false) ;
 			Invoke("Doramkan04Chien01",0.15f);
@@ -189,9 +173,7 @@ public class Stage15 : MonoBehaviour {
 			Invoke("Doramkan04Chien02",0.1f);
 	}
 	void Doramkan04Chien02 () {
-			BoxCollider Collider;
-			Collider = GameObject.Find("Doramkan04").GetComponent<BoxCollider>();
-			Collider.enabled = true;
+			GameObject.Find("Doramkan04").GetComponent<BoxCollider>().enabled = true;
 	}
 	
 	
@@ -204,28 +186,19 @@ public class Stage15 : MonoBehaviour {
 			sig01 = true;
 			GameObject.Find("SoundManegers").SendMessage("SE_004");
 			GameObject objs = GameObject.Find("signal01");
-			Renderer Renderer = objs.GetComponent<Renderer>();
-			Color color;
-			color = new Color(0.2f,0.4f,0.0f,1.0f);
-    		Renderer.material.color = color;
+			objs.GetComponent<Renderer>().material.color = new Color(0.2f,0.4f,0.0f,1.0f);
 		}
 		if(kaitenhen >= 214.0f && kaitenhen <= 236.0f && sig03 == false){
 			sig03 = true;
 			GameObject.Find("SoundManegers").SendMessage("SE_004");
 			GameObject objs = GameObject.Find("signal03");
-			Renderer Renderer = objs.GetComponent<Renderer>();
-			Color color;
-			color = new Color(0.2f,0.4f,0.0f,1.0f);
-    		Renderer.material.color = color;
+			objs.GetComponent<Renderer>().material.color = new Color(0.2f,0.4f,0.0f,1.0f);
 		}
 		if(kaitenhen >= 304.0f && kaitenhen <= 326.0f && sig02 == false){
 			sig02 = true;
 			GameObject.Find("SoundManegers").SendMessage("SE_004");
 			GameObject objs = GameObject.Find("signal02");
-			Renderer Renderer = objs.GetComponent<Renderer>();
-			Color color;
-			color = new Color(0.2f,0.4f,0.0f,1.0f);
-    		Renderer.material.color = color;
+			objs.GetComponent<Renderer>().material.color = new Color(0.2f,0.4f,0.0f,1.0f);
 		}
 		
 		//条件が満たされたら//

@@ -334,8 +334,7 @@ public class Stage19 : MonoBehaviour {
 			GameObject.Find ("SoundManegers").SendMessage ("SE_014");
 			Destroy (GameObject.Find ("Neji001"));
 			GameObject nejiochisan2prds = (GameObject)Resources.Load ("nejiochisan2");
-			GameObject nejiochisan2pz;
-			nejiochisan2pz = Instantiate (nejiochisan2prds, new Vector3 (1.36f, 1f, 2.865f), Quaternion.identity) as GameObject;
+			Instantiate (nejiochisan2prds, new Vector3 (1.36f, 1f, 2.865f), Quaternion.identity);
 			nejihantei ();
 		}
 	}
@@ -346,8 +345,7 @@ public class Stage19 : MonoBehaviour {
 			GameObject.Find ("SoundManegers").SendMessage ("SE_014");
 			Destroy (GameObject.Find ("Neji002"));
 			GameObject nejiochisan2prds = (GameObject)Resources.Load ("nejiochisan2");
-			GameObject nejiochisan2pz;
-			nejiochisan2pz = Instantiate (nejiochisan2prds, new Vector3 (1.36f, 0.75f, 2.865f), Quaternion.identity) as GameObject;
+			Instantiate (nejiochisan2prds, new Vector3 (1.36f, 0.75f, 2.865f), Quaternion.identity);
 			nejihantei ();
 		}
 	}
@@ -357,8 +355,7 @@ public class Stage19 : MonoBehaviour {
 			GameObject.Find ("SoundManegers").SendMessage ("SE_014");
 			Destroy (GameObject.Find ("Neji003"));
 			GameObject nejiochisan2prds = (GameObject)Resources.Load ("nejiochisan2");
-			GameObject nejiochisan2pz;
-			nejiochisan2pz = Instantiate (nejiochisan2prds, new Vector3 (1.36f, 0.5f, 2.865f), Quaternion.identity) as GameObject;
+			Instantiate (nejiochisan2prds, new Vector3 (1.36f, 0.5f, 2.865f), Quaternion.identity);
 			nejihantei ();
 		}
 	}

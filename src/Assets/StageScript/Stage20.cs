@@ -161,9 +161,7 @@ public class Stage20 : MonoBehaviour
             GameObject DoorRotate = GameObject.Find("DoorRotate02");
             DoorRotate.transform.DORotate(new Vector3(0, 110, 0), 0.3f);
 
-            GameObject Dooor02 = GameObject.Find("Dooor02");
-            BoxCollider Dooor02Collider = Dooor02.GetComponent<BoxCollider>();
-            Dooor02Collider.enabled = false;
+            GameObject.Find("Dooor02").GetComponent<BoxCollider>().enabled = false;
             rotatehen = 1;
         }
         else
@@ -181,9 +179,7 @@ public class Stage20 : MonoBehaviour
             GameObject.Find("SoundManegers").SendMessage("SE_004");
             GameObject DoorRotate = GameObject.Find("DoorRotate03");
             DoorRotate.transform.DORotate(new Vector3(0, 110, 0), 0.3f);
-            GameObject Dooor03 = GameObject.Find("Dooor03");
-            BoxCollider Dooor03Collider = Dooor03.GetComponent<BoxCollider>();
-            Dooor03Collider.enabled = false;
+            GameObject.Find("Dooor03").GetComponent<BoxCollider>().enabled = false;
             rotatehen = 3;
         }
         else
@@ -202,10 +198,8 @@ public class Stage20 : MonoBehaviour
 
             GameObject.Find("SoundManegers").SendMessage("SE_004");
             GameObject Kintama01 = GameObject.Find("Kintama01");
-            BoxCollider Kintama01Collider = Kintama01.GetComponent<BoxCollider>();
-            Kintama01Collider.enabled = false;
-            GameObject Kintama01Position = GameObject.Find("Kintama01");
-            Kintama01Position.transform.DOLocalMove(new Vector3(Kintama01Position.transform.localPosition.x, 0.65f, Kintama01Position.transform.localPosition.z), 0.3f);
+            Kintama01.GetComponent<BoxCollider>().enabled = false;
+            Kintama01.transform.DOLocalMove(new Vector3(Kintama01.transform.localPosition.x, 0.65f, Kintama01.transform.localPosition.z), 0.3f);
             Invoke("Kintama01Chi", 0.5f);
 
         }
@@ -230,10 +224,8 @@ public class Stage20 : MonoBehaviour
 
             GameObject.Find("SoundManegers").SendMessage("SE_004");
             GameObject Kintama02 = GameObject.Find("Kintama02");
-            BoxCollider Kintama01Collider = Kintama02.GetComponent<BoxCollider>();
-            Kintama01Collider.enabled = false;
-            GameObject Kintama02Position = GameObject.Find("Kintama02");
-            Kintama02Position.transform.DOLocalMove(new Vector3(Kintama02Position.transform.localPosition.x, 0.65f, Kintama02Position.transform.localPosition.z), 0.3f);
+            Kintama02.GetComponent<BoxCollider>().enabled = false;
+            Kintama02.transform.DOLocalMove(new Vector3(Kintama02.transform.localPosition.x, 0.65f, Kintama02.transform.localPosition.z), 0.3f);
             Invoke("Kintama02Chi", 0.5f);
 
         }

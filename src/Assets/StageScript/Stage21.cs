@@ -188,27 +188,23 @@ public class Stage21 : MonoBehaviour
 
             GameObject.Find("SoundManegers").SendMessage("SE_006");
             GameObject Sokobuta = GameObject.Find("Sokobuta");
-            BoxCollider SokobutaCollider = Sokobuta.GetComponent<BoxCollider>();
-            SokobutaCollider.enabled = false;
-            GameObject SokobutaPosition = GameObject.Find("Sokobuta");
-            SokobutaPosition.transform.DOLocalMove(new Vector3(SokobutaPosition.transform.localPosition.x, 0.9f, SokobutaPosition.transform.localPosition.z), 0.3f);
+            Sokobuta.GetComponent<BoxCollider>().enabled = false;
+            Sokobuta.transform.DOLocalMove(new Vector3(Sokobuta.transform.localPosition.x, 0.9f, Sokobuta.transform.localPosition.z), 0.3f);
             Invoke("SokobutaChien01", 2f);
         }
     }
 
     void SokobutaChien01()
     {
-        GameObject SokobutaPosition = GameObject.Find("Sokobuta");
-        SokobutaPosition.transform.DOLocalMove(new Vector3(SokobutaPosition.transform.localPosition.x, 0.09f, SokobutaPosition.transform.localPosition.z), 0.2f);
+        GameObject Sokobuta = GameObject.Find("Sokobuta");
+        Sokobuta.transform.DOLocalMove(new Vector3(Sokobuta.transform.localPosition.x, 0.09f, Sokobuta.transform.localPosition.z), 0.2f);
         Invoke("SokobutaChien02", 0.2f);
     }
 
     void SokobutaChien02()
     {
         GameObject.Find("SoundManegers").SendMessage("SE_008");
-        GameObject Sokobuta = GameObject.Find("Sokobuta");
-        BoxCollider SokobutaCollider = Sokobuta.GetComponent<BoxCollider>();
-        SokobutaCollider.enabled = true;
+        GameObject.Find("Sokobuta").GetComponent<BoxCollider>().enabled = true;
 
     }
 
@@ -467,18 +463,10 @@ public class Stage21 : MonoBehaviour
         if (btnhen01 == 3 && btnhen02 == 7 && btnhen03 == 5 && btnhen04 == 3)
         {
             GameObject.Find("SoundManegers").SendMessage("SE_004");
-            GameObject Btn01 = GameObject.Find("Btn01");
-            BoxCollider Btn01Collider = Btn01.GetComponent<BoxCollider>();
-            Btn01Collider.enabled = false;
-            GameObject Btn02 = GameObject.Find("Btn02");
-            BoxCollider Btn02Collider = Btn02.GetComponent<BoxCollider>();
-            Btn02Collider.enabled = false;
-            GameObject Btn03 = GameObject.Find("Btn03");
-            BoxCollider Btn03Collider = Btn03.GetComponent<BoxCollider>();
-            Btn03Collider.enabled = false;
-            GameObject Btn04 = GameObject.Find("Btn04");
-            BoxCollider Btn04Collider = Btn04.GetComponent<BoxCollider>();
-            Btn04Collider.enabled = false;
+            GameObject.Find("Btn01").GetComponent<BoxCollider>().enabled = false;
+            GameObject.Find("Btn02").GetComponent<BoxCollider>().enabled = false;
+            GameObject.Find("Btn03").GetComponent<BoxCollider>().enabled = false;
+            GameObject.Find("Btn04").GetComponent<BoxCollider>().enabled = false;
 
 
             GameObject RopoliShirindakaiten = GameObject.Find("RopoliShirindakaiten");

@@ -32,7 +32,7 @@ public class Stage21Dangan : MonoBehaviour
         transform.LookAt(Camera.main.ScreenToWorldPoint(clickPosition));
 
         //弾を生成
-        GameObject bulletBuffer = (GameObject)Instantiate(bullet, bullet.transform.position, bullet.transform.rotation);
+        GameObject bulletBuffer = Instantiate(bullet, bullet.transform.position, bullet.transform.rotation);
 
         //生成した弾に、enbaleが無いと動かない！
         bulletBuffer.SetActive(true);

@@ -108,7 +108,7 @@ public class Stage28 : MonoBehaviour {
 
 				//点火エフェクト呼出
 				GameObject Pfab = (GameObject)Resources.Load ("Fire002");
-				GameObject cloneEnemy = GameObject.Instantiate (Pfab, new Vector3 (-0.145f, 1.08f, 2.2f), Quaternion.identity) as GameObject; 
+				Instantiate (Pfab, new Vector3 (-0.145f, 1.08f, 2.2f), Quaternion.identity);
 
 				//オヤジモーション復帰タイマー
 				Invoke ("Chien001", 0.8f);

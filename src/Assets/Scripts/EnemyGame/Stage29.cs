@@ -87,19 +87,12 @@ public class Stage29 : MonoBehaviour {
 						o.transform.DORotate (new Vector3 (0, 110, 0), 0.3f, RotateMode.Fast);
 
 						//ドアが開いたらボタンとスライダーを効かないようにする
-						BoxCollider T1 = GameObject.Find ("Btn01").GetComponent<BoxCollider> ();
-						BoxCollider T2 = GameObject.Find ("Btn02").GetComponent<BoxCollider> ();
-						BoxCollider T3 = GameObject.Find ("Btn03").GetComponent<BoxCollider> ();
+						GameObject.Find ("Btn01").GetComponent<BoxCollider> ().enabled = false;
+						GameObject.Find ("Btn02").GetComponent<BoxCollider> ().enabled = false;
+						GameObject.Find ("Btn03").GetComponent<BoxCollider> ().enabled = false;
 
-						T1.enabled = false;
-						T2.enabled = false;
-						T3.enabled = false;
-
-						BoxCollider B1 = GameObject.Find ("Slider01").GetComponent<BoxCollider> ();
-						BoxCollider B2 = GameObject.Find ("Slider02").GetComponent<BoxCollider> ();
-
-						B1.enabled = false;
-						B2.enabled = false;
+						GameObject.Find ("Slider01").GetComponent<BoxCollider> ().enabled = false;
+						GameObject.Find ("Slider02").GetComponent<BoxCollider> ().enabled = false;
 	
 					}
 
