@@ -387,7 +387,7 @@ public class Stage40 : MonoBehaviour {
 					Btn01.SendMessage ("ChangeT09");
 				}
 
-				BtnHnatei ();
+				BtnHantei ();
 			}
 		}
 
@@ -438,7 +438,7 @@ public class Stage40 : MonoBehaviour {
 					Btn02.SendMessage ("ChangeT09");
 				}
 
-				BtnHnatei ();
+				BtnHantei ();
 			}
 		}
 
@@ -489,7 +489,7 @@ public class Stage40 : MonoBehaviour {
 					Btn03.SendMessage ("ChangeT09");
 				}
 
-				BtnHnatei ();
+				BtnHantei ();
 			}
 		}
 
@@ -540,14 +540,14 @@ public class Stage40 : MonoBehaviour {
 					Btn04.SendMessage ("ChangeT09");
 				}
 
-				BtnHnatei ();
+				BtnHantei ();
 			}
 		}
 
 	}
 
 	//ボタン数字の正解判定
-	void BtnHnatei () {
+	void BtnHantei () {
 		if (btnhen01 == 9 && btnhen02 == 0 && btnhen03 == 4 && btnhen04 == 5) {
 
 			GameObject.Find ("SoundManegers").SendMessage ("SE_004");

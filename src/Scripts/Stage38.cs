@@ -212,7 +212,7 @@ public class Stage38 : MonoBehaviour {
 			Wakka01.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
-		hanbetus01 ();
+		hanbetsu01 ();
 
 		Invoke ("WBoxColliderTrue", 0.18f);
 	}
@@ -239,7 +239,7 @@ public class Stage38 : MonoBehaviour {
 			Wakka02.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
-		hanbetus01 ();
+		hanbetsu01 ();
 
 		Invoke ("WBoxColliderTrue", 0.18f);
 	}
@@ -266,7 +266,7 @@ public class Stage38 : MonoBehaviour {
 			Wakka03.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
-		hanbetus01 ();
+		hanbetsu01 ();
 
 		Invoke ("WBoxColliderTrue", 0.18f);
 	}
@@ -293,7 +293,7 @@ public class Stage38 : MonoBehaviour {
 			Wakka04.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
-		hanbetus01 ();
+		hanbetsu01 ();
 
 		Invoke ("WBoxColliderTrue", 0.18f);
 	}
@@ -320,7 +320,7 @@ public class Stage38 : MonoBehaviour {
 			Wakka05.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
-		hanbetus01 ();
+		hanbetsu01 ();
 
 		Invoke ("WBoxColliderTrue", 0.18f);
 	}
@@ -347,7 +347,7 @@ public class Stage38 : MonoBehaviour {
 			Wakka06.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
-		hanbetus01 ();
+		hanbetsu01 ();
 
 		Invoke ("WBoxColliderTrue", 0.18f);
 	}
@@ -374,7 +374,7 @@ public class Stage38 : MonoBehaviour {
 			Wakka07.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
-		hanbetus01 ();
+		hanbetsu01 ();
 
 		Invoke ("WBoxColliderTrue", 0.18f);
 	}
@@ -401,7 +401,7 @@ public class Stage38 : MonoBehaviour {
 			Wakka08.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
-		hanbetus01 ();
+		hanbetsu01 ();
 
 		Invoke ("WBoxColliderTrue", 0.18f);
 	}
@@ -428,7 +428,7 @@ public class Stage38 : MonoBehaviour {
 			Wakka09.transform.DOLocalRotate (new Vector3(0, 270, 0), 0.2f);
 		}
 
-		hanbetus01 ();
+		hanbetsu01 ();
 
 		Invoke ("WBoxColliderTrue", 0.18f);
 	}
@@ -448,7 +448,7 @@ public class Stage38 : MonoBehaviour {
 		}
 	}
 
-	void hanbetus01 () {
+	void hanbetsu01 () {
 
 		if (btnhen05 == 2 || btnhen05 == 4) {
 

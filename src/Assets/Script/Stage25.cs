@@ -88,7 +88,7 @@ public class Stage25 : MonoBehaviour {
 		}else if(btnhen01 == 8){		
 			Yajirushi01.transform.DORotate(new Vector3(0f,0f,45f),0.1f);
 		}
-		BtnHnatei();
+		BtnHantei();
 	}
 	
 	void btn02(){
@@ -115,7 +115,7 @@ public class Stage25 : MonoBehaviour {
 		}else if(btnhen02 == 8){		
 			Yajirushi02.transform.DORotate(new Vector3(0f,0f,45f),0.1f);
 		}
-		BtnHnatei();
+		BtnHantei();
 	}
 	void btn03(){
 		GameObject.Find ("SoundManegers").SendMessage("SE_010");
@@ -141,7 +141,7 @@ public class Stage25 : MonoBehaviour {
 		}else if(btnhen03 == 8){		
 			Yajirushi03.transform.DORotate(new Vector3(0f,0f,45f),0.1f);
 		}
-		BtnHnatei();
+		BtnHantei();
 	}
 	void btn04(){
 		GameObject.Find ("SoundManegers").SendMessage("SE_010");
@@ -167,10 +167,10 @@ public class Stage25 : MonoBehaviour {
 		}else if(btnhen04 == 8){		
 			Yajirushi04.transform.DORotate(new Vector3(0f,0f,45f),0.1f);
 		}
-		BtnHnatei();
+		BtnHantei();
 	}
 	
-	void BtnHnatei(){
+	void BtnHantei(){
 		if(btnhen01 == 3 && btnhen02 == 7 && btnhen03 == 7 && btnhen04 == 3){
 			GameObject.Find ("SoundManegers").SendMessage("SE_004");
 			GameObject signal01 = GameObject.Find ("signal01");

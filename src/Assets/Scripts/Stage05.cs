@@ -104,7 +104,7 @@ public class Stage05 : MonoBehaviour
 			GameObject.Find ("Btn01").SendMessage ("ChangeT09");
 		}
 
-		BtnHnatei ();
+		BtnHantei ();
 	}
 	
 	void Btn02 () {		// 暗号ボタン２をタッチして   以下、Btn01と同じ
@@ -135,7 +135,7 @@ public class Stage05 : MonoBehaviour
 			GameObject.Find ("Btn02").SendMessage ("ChangeT09");
 		}
 
-		BtnHnatei ();
+		BtnHantei ();
 	}
 	
 	void Btn03 () {		// 暗号ボタン３をタッチして   以下、Btn01と同じ
@@ -166,7 +166,7 @@ public class Stage05 : MonoBehaviour
 			GameObject.Find ("Btn03").SendMessage ("ChangeT09");
 		}
 
-		BtnHnatei ();
+		BtnHantei ();
 	}
 	
 	void Btn04 () {		// 暗号ボタン４をタッチして   以下、Btn01と同じ
@@ -197,11 +197,11 @@ public class Stage05 : MonoBehaviour
 			GameObject.Find ("Btn04").SendMessage ("ChangeT09");
 		}
 
-		BtnHnatei ();
+		BtnHantei ();
 	}
 
 	// 暗号の合否判定のメソッド
-	void BtnHnatei(){		// 暗号が変更された場合にはここを通す
+	void BtnHantei(){		// 暗号が変更された場合にはここを通す
 		if(btnhen01==3&&btnhen02==6&&btnhen03==1&&btnhen04==9 ){ // 暗証番号をもし合えば
 			GameObject.Find ("SoundManegers").SendMessage ("SE_004");
 			GameObject Bouns = GameObject.Find ("signal01");  // シグナルを変更して

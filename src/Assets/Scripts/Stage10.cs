@@ -156,7 +156,7 @@ public class Stage10 : MonoBehaviour
 		} else if (btnhen01 == 9) {
 			GameObject.Find ("Btn01").SendMessage ("ChangeT09");
 		}
-		BtnHnatei ();
+		BtnHantei ();
 	}
 	// Btn02
 	void Btn02(){
@@ -186,7 +186,7 @@ public class Stage10 : MonoBehaviour
 		} else if (btnhen02 == 9) {
 			GameObject.Find ("Btn02").SendMessage ("ChangeT09");
 		}
-		BtnHnatei ();
+		BtnHantei ();
 	}
 	// Btn03
 	void Btn03(){
@@ -216,7 +216,7 @@ public class Stage10 : MonoBehaviour
 		} else if (btnhen03 == 9) {
 			GameObject.Find ("Btn03").SendMessage ("ChangeT09");
 		}
-		BtnHnatei ();
+		BtnHantei ();
 	}
 	// Btn04
 	void Btn04(){
@@ -246,9 +246,9 @@ public class Stage10 : MonoBehaviour
 		} else if (btnhen04 == 9) {
 			GameObject.Find ("Btn04").SendMessage ("ChangeT09");
 		}
-		BtnHnatei ();
+		BtnHantei ();
 	}
-	void BtnHnatei(){
+	void BtnHantei(){
 		if (btnhen01 == 6 && btnhen02 == 2 && btnhen03 == 9 && btnhen04 == 4) {
 			GameObject.Find ("SoundManegers").SendMessage ("SE_004");
 			GameObject s1 = GameObject.Find ("signal01");

@@ -134,7 +134,7 @@ public class Stage14 : MonoBehaviour {
 		else if(btnhen01 == 7)GameObject.Find("Btn01").SendMessage("ChangeT07");
 		else if(btnhen01 == 8)GameObject.Find("Btn01").SendMessage("ChangeT08");
 		else if(btnhen01 == 9)GameObject.Find("Btn01").SendMessage("ChangeT09");
-		BtnHnatei();
+		BtnHantei();
 	}
 	
 	//ボタン02//
@@ -152,7 +152,7 @@ public class Stage14 : MonoBehaviour {
 		else if(btnhen02 == 7)GameObject.Find("Btn02").SendMessage("ChangeT07");
 		else if(btnhen02 == 8)GameObject.Find("Btn02").SendMessage("ChangeT08");
 		else if(btnhen02 == 9)GameObject.Find("Btn02").SendMessage("ChangeT09");
-		BtnHnatei();
+		BtnHantei();
 	}
 	
 	//ボタン03//
@@ -170,7 +170,7 @@ public class Stage14 : MonoBehaviour {
 		else if(btnhen03 == 7)GameObject.Find("Btn03").SendMessage("ChangeT07");
 		else if(btnhen03 == 8)GameObject.Find("Btn03").SendMessage("ChangeT08");
 		else if(btnhen03 == 9)GameObject.Find("Btn03").SendMessage("ChangeT09");
-		BtnHnatei();
+		BtnHantei();
 	}
 	
 	//ボタン04//
@@ -188,11 +188,11 @@ public class Stage14 : MonoBehaviour {
 		else if(btnhen04 == 7)GameObject.Find("Btn04").SendMessage("ChangeT07");
 		else if(btnhen04 == 8)GameObject.Find("Btn04").SendMessage("ChangeT08");
 		else if(btnhen04 == 9)GameObject.Find("Btn04").SendMessage("ChangeT09");
-		BtnHnatei();
+		BtnHantei();
 	}
 	
 	//ボタン判定//
-	void BtnHnatei () {
+	void BtnHantei () {
 		if(btnhen01 == 0 && btnhen02 == 0 && btnhen03 == 0&& btnhen04 == 0){
 			GameObject.Find("SoundManegers").SendMessage("SE_004");
 			//ボタンの当たり判定を無効//
@@ -200,11 +200,11 @@ public class Stage14 : MonoBehaviour {
 			GameObject.Find("Btn02").GetComponent<BoxCollider>().enabled = false;
 			GameObject.Find("Btn03").GetComponent<BoxCollider>().enabled = false;
 			GameObject.Find("Btn04").GetComponent<BoxCollider>().enabled = false;
-			Invoke("BtnHnateiChien",0.3f);
+			Invoke("BtnHanteiChien",0.3f);
 		}
 	}
 	
-	void BtnHnateiChien () {
+	void BtnHanteiChien () {
 		GameObject.Find("SoundManegers").SendMessage("SE_009");
 		GameObject obj = GameObject.Find("Testugoushi");
 		obj.transform.DOLocalMove(new Vector3(-0.58f, 1.0f, -1.4f), 0.5f, false) ;

@@ -83,7 +83,7 @@ public class Stage26 : MonoBehaviour {
 		else if(btnhen01==8){GameObject.Find("Btn01").SendMessage("ChangeT08");}
 		else if(btnhen01==9){GameObject.Find("Btn01").SendMessage("ChangeT09");}
 
-		BtnHnatei();
+		BtnHantei();
 	}
 
 	void Btn02() {
@@ -105,7 +105,7 @@ public class Stage26 : MonoBehaviour {
 		else if(btnhen02==9){GameObject.Find("Btn02").SendMessage("ChangeT09");}
 
 		
-		BtnHnatei();
+		BtnHantei();
 	}
 
 	void Btn03() {
@@ -126,7 +126,7 @@ public class Stage26 : MonoBehaviour {
 		else if(btnhen03==8){GameObject.Find("Btn03").SendMessage("ChangeT08");}
 		else if(btnhen03==9){GameObject.Find("Btn03").SendMessage("ChangeT09");}
 
-		BtnHnatei();
+		BtnHantei();
 	}
 
 	void Btn04() {
@@ -147,11 +147,11 @@ public class Stage26 : MonoBehaviour {
 		else if(btnhen04==8){GameObject.Find("Btn04").SendMessage("ChangeT08");}
 		else if(btnhen04==9){GameObject.Find("Btn04").SendMessage("ChangeT09");}
 		
-		BtnHnatei();
+		BtnHantei();
 	}
 	
 
-	void BtnHnatei() {
+	void BtnHantei() {
 		if(hanmahen01 && hanmahen02 && hanmahen03 && hanmahen04){
 			if(btnhen01==7 && btnhen02==0 && btnhen03==8 && btnhen04==1){
 

@@ -95,7 +95,7 @@ public class Stage30 : MonoBehaviour {
 		} else if (btnhen01 == 9) {
 			GameObject.Find ("Btn01").SendMessage ("ChangeT09");
 		}
-		BtnHnatei ();
+		BtnHantei ();
 	}
 
 	void Btn02(){
@@ -125,7 +125,7 @@ public class Stage30 : MonoBehaviour {
 		} else if (btnhen02 == 9) {
 			GameObject.Find ("Btn02").SendMessage ("ChangeT09");
 		}
-		BtnHnatei ();
+		BtnHantei ();
 	}
 
 	void Btn03(){
@@ -155,7 +155,7 @@ public class Stage30 : MonoBehaviour {
 		} else if (btnhen03 == 9) {
 			GameObject.Find ("Btn03").SendMessage ("ChangeT09");
 		}
-		BtnHnatei ();
+		BtnHantei ();
 	}
 
 	void Btn04(){
@@ -185,10 +185,10 @@ public class Stage30 : MonoBehaviour {
 		} else if (btnhen04 == 9) {
 			GameObject.Find ("Btn04").SendMessage ("ChangeT09");
 		}
-		BtnHnatei ();
+		BtnHantei ();
 	}
 
-	void BtnHnatei(){
+	void BtnHantei(){
 		if (btnhen01 == 3 && btnhen02 == 5 && btnhen03 == 7 && btnhen04 == 4) {
 
 			GameObject.Find("SoundManegers").SendMessage("SE_004");
@@ -196,11 +196,11 @@ public class Stage30 : MonoBehaviour {
 			GameObject.Find ("Btn02").GetComponent<BoxCollider> ().enabled = false;
 			GameObject.Find ("Btn03").GetComponent<BoxCollider> ().enabled = false;
 			GameObject.Find ("Btn04").GetComponent<BoxCollider> ().enabled = false;
-			Invoke ("BtnHnateiChi1", 0.5f);
+			Invoke ("BtnHanteiChi1", 0.5f);
 		}
 	}
 
-	void BtnHnateiChi1(){
+	void BtnHanteiChi1(){
 		GameObject LihgtsObj = GameObject.Find ("LightsMove");
 		LihgtsObj.transform.DOLocalMove (new Vector3(LihgtsObj.transform.localPosition.x, 3.5f, LihgtsObj.transform.localPosition.z), 0.5f);
 
@@ -208,10 +208,10 @@ public class Stage30 : MonoBehaviour {
 		Shpere01Obj.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
 		Shpere01Obj.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezePositionZ;
 
-		Invoke ("BtnHnateiChi2", 0.2f);
+		Invoke ("BtnHanteiChi2", 0.2f);
 	}
 
-	void BtnHnateiChi2(){
+	void BtnHanteiChi2(){
 		GameObject.Find ("LightsCD003").GetComponent<BoxCollider> ().enabled = true;
 	}
 

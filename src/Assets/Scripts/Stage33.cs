@@ -111,7 +111,7 @@ public class Stage33 : MonoBehaviour
 		}else if(btnhen01==6){
 			GameObject.Find("Btn01").SendMessage("ChangeT05");
 		}
-		BtnHnatei();
+		BtnHantei();
 	}
 
 	int btnhen02=1;
@@ -134,7 +134,7 @@ public class Stage33 : MonoBehaviour
 		}else if(btnhen02==6){
 			GameObject.Find("Btn02").SendMessage("ChangeT05");
 		}
-		BtnHnatei();
+		BtnHantei();
 	}
 		int btnhen03=1;
 		void Btn03(){
@@ -156,7 +156,7 @@ public class Stage33 : MonoBehaviour
 		}else if(btnhen03==6){
 			GameObject.Find("Btn03").SendMessage("ChangeT05");
 		}	
-		BtnHnatei();
+		BtnHantei();
 	}
 		int btnhen04=1;
 		void Btn04(){
@@ -178,7 +178,7 @@ public class Stage33 : MonoBehaviour
 		}else if(btnhen04==6){
 			GameObject.Find("Btn04").SendMessage("ChangeT05");
 		}
-		BtnHnatei();
+		BtnHantei();
 	}
 		int btnhen05=1;
 		void Btn05(){
@@ -200,10 +200,10 @@ public class Stage33 : MonoBehaviour
 		}else if(btnhen05==6){
 			GameObject.Find("Btn05").SendMessage("ChangeT05");
 		}
-		BtnHnatei();
+		BtnHantei();
 	}
 	//ボタン1~5の判定
-	void BtnHnatei(){
+	void BtnHantei(){
 		if(btnhen01==6&&btnhen02==3&&btnhen03==4&&btnhen04==5&&btnhen05==2){
 			GameObject.Find("SoundManegers").SendMessage("SE_004");
 			GameObject.Find("Btn01").GetComponent<BoxCollider>().enabled=false;
@@ -211,15 +211,15 @@ public class Stage33 : MonoBehaviour
 			GameObject.Find("Btn03").GetComponent<BoxCollider>().enabled=false;
 			GameObject.Find("Btn04").GetComponent<BoxCollider>().enabled=false;
 			GameObject.Find("Btn05").GetComponent<BoxCollider>().enabled=false;
-			Invoke("BtnHnateichi01",0.3f);
+			Invoke("BtnHanteichi01",0.3f);
 		}
 	}
-	void BtnHnateichi01(){
+	void BtnHanteichi01(){
 		GameObject Houseki01=GameObject.Find("houseki01");
 		Houseki01.GetComponent<Rigidbody>().constraints=RigidbodyConstraints.None;
-		Invoke("BtnHnateichi02",0.2f);
+		Invoke("BtnHanteichi02",0.2f);
 	}
-	void BtnHnateichi02(){
+	void BtnHanteichi02(){
 		GameObject.Find("Toub03").GetComponent<BoxCollider>().enabled=true;	
 	}
 

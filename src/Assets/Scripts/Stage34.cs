@@ -126,7 +126,7 @@ public class Stage34 : MonoBehaviour {
 		else if(btnhen01==7){GameObject.Find ("Btn01").SendMessage("ChangeT07");}
 		else if(btnhen01==8){GameObject.Find ("Btn01").SendMessage("ChangeT08");}
 		else if(btnhen01==9){GameObject.Find ("Btn01").SendMessage("ChangeT09");}
-		BtnHnatei();
+		BtnHantei();
 		}
 	}
 
@@ -148,7 +148,7 @@ public class Stage34 : MonoBehaviour {
 		else if(btnhen02==7){GameObject.Find ("Btn02").SendMessage("ChangeT07");}
 		else if(btnhen02==8){GameObject.Find ("Btn02").SendMessage("ChangeT08");}
 		else if(btnhen02==9){GameObject.Find ("Btn02").SendMessage("ChangeT09");}
-		BtnHnatei();
+		BtnHantei();
 		}
 	}
 
@@ -170,7 +170,7 @@ public class Stage34 : MonoBehaviour {
 		else if(btnhen03==7){GameObject.Find ("Btn03").SendMessage("ChangeT07");}
 		else if(btnhen03==8){GameObject.Find ("Btn03").SendMessage("ChangeT08");}
 		else if(btnhen03==9){GameObject.Find ("Btn03").SendMessage("ChangeT09");}
-		BtnHnatei();
+		BtnHantei();
 		}
 	}
 
@@ -192,11 +192,11 @@ public class Stage34 : MonoBehaviour {
 		else if(btnhen04==7){GameObject.Find ("Btn04").SendMessage("ChangeT07");}
 		else if(btnhen04==8){GameObject.Find ("Btn04").SendMessage("ChangeT08");}
 		else if(btnhen04==9){GameObject.Find ("Btn04").SendMessage("ChangeT09");}
-		BtnHnatei();
+		BtnHantei();
 		}
 	}
 
-	void BtnHnatei(){
+	void BtnHantei(){
 		if(btnhen01==7
 		   &&btnhen02==4
 		   &&btnhen03==7

@@ -268,7 +268,7 @@ public class Stage21 : MonoBehaviour
             GameObject Btn01 = GameObject.Find("Btn01");
             Btn01.SendMessage("ChangeT09");
         }
-        BtnHnatei();
+        BtnHantei();
     }
     void Btn02()
     {
@@ -330,7 +330,7 @@ public class Stage21 : MonoBehaviour
             GameObject Btn02 = GameObject.Find("Btn02");
             Btn02.SendMessage("ChangeT09");
         }
-        BtnHnatei();
+        BtnHantei();
     }
     void Btn03()
     {
@@ -392,7 +392,7 @@ public class Stage21 : MonoBehaviour
             GameObject Btn03 = GameObject.Find("Btn03");
             Btn03.SendMessage("ChangeT09");
         }
-        BtnHnatei();
+        BtnHantei();
     }
     void Btn04()
     {
@@ -454,11 +454,11 @@ public class Stage21 : MonoBehaviour
             GameObject Btn04 = GameObject.Find("Btn04");
             Btn04.SendMessage("ChangeT09");
         }
-        BtnHnatei();
+        BtnHantei();
     }
 
 
-    void BtnHnatei()
+    void BtnHantei()
     {
         if (btnhen01 == 3 && btnhen02 == 7 && btnhen03 == 5 && btnhen04 == 3)
         {
