@@ -33,8 +33,8 @@ public class Stage12 : MonoBehaviour
 
 	void ClearFlug()
 	{
-		GameObject meshObj = GameObject.Find("DoorRotate");
-		if (meshObj.transform.localEulerAngles.y > 100) {
+		GameObject DoorRotate = GameObject.Find("DoorRotate");
+		if (DoorRotate.transform.localEulerAngles.y > 100) {
 			GameObject.Find ("UIEventHandler").SendMessage("StageClear", "LoadStage13");
 		}
 	}
@@ -45,8 +45,8 @@ public class Stage12 : MonoBehaviour
 			if (!DoorOpenFlug) {
 				DoorOpenFlug = true;
 				GameObject.Find ("SoundManegers").SendMessage ("SE_004");
-				GameObject meshObj = GameObject.Find("DoorRotate");
-				meshObj.transform.DORotate (new Vector3(0,110,0), 0.3f);
+				GameObject DoorRotate = GameObject.Find("DoorRotate");
+				DoorRotate.transform.DORotate (new Vector3(0,110,0), 0.3f);
 				GameObject.Find("Btn01").GetComponent<BoxCollider>().enabled = false;
 				GameObject.Find("Btn02").GetComponent<BoxCollider>().enabled = false;
 				GameObject.Find("Btn03").GetComponent<BoxCollider>().enabled = false;
@@ -203,8 +203,8 @@ public class Stage12 : MonoBehaviour
 	void Toub01()
 	{
 		GameObject.Find ("SoundManegers").SendMessage ("SE_004");
-		GameObject Goshi01 = GameObject.Find("ST02kintama");
-		Goshi01.transform.DOLocalMove(new Vector3(-1.38f,0.55f,-29.5f) , 0.3f);
+		GameObject ST02kintama = GameObject.Find("ST02kintama");
+		ST02kintama.transform.DOLocalMove(new Vector3(-1.38f,0.55f,-29.5f) , 0.3f);
 		Destroy (GameObject.Find("Toub01"));
 		Invoke ("Toub01Chien", 0.3f);
 	}
@@ -212,8 +212,8 @@ public class Stage12 : MonoBehaviour
 	void Toub01Chien()
 	{
 		GameObject.Find ("SoundManegers").SendMessage ("SE_009");
-		GameObject Goshi02 = GameObject.Find("Testugoushi");
-		Goshi02.transform.DOLocalMove(new Vector3(-0.62f,1f,-7.1f) , 0.5f);
+		GameObject Testugoushi = GameObject.Find("Testugoushi");
+		Testugoushi.transform.DOLocalMove(new Vector3(-0.62f,1f,-7.1f) , 0.5f);
 		unlocker02 = true;
 	}
 
@@ -280,18 +280,18 @@ public class Stage12 : MonoBehaviour
 		string senni = string.Format ("{0}", e.Direction);
 		if (senni == "Down") {
 			if (!SwipFlug) {
-				GameObject meshObj = GameObject.Find("MainCamera");
+				GameObject MainCamera = GameObject.Find("MainCamera");
 				if (CamPosi == 1) {
 					CamPosi = CamPosi+1;
 					GameObject.Find ("SoundManegers").SendMessage ("SE_009");
 					SwipFlug = true;
-					meshObj.transform.DOLocalMove(new Vector3(0f,1.3f,-30f) , 0.7f);
+					MainCamera.transform.DOLocalMove(new Vector3(0f,1.3f,-30f) , 0.7f);
 					Invoke ("chien01", 0.5f);
 				} else if (CamPosi == 2) {
 					CamPosi = CamPosi+1;
 					GameObject.Find ("SoundManegers").SendMessage ("SE_009");
 					SwipFlug = true;
-					meshObj.transform.DOLocalMove(new Vector3(0f,1.3f,-24f) , 0.7f);
+					MainCamera.transform.DOLocalMove(new Vector3(0f,1.3f,-24f) , 0.7f);
 					Invoke ("chien01", 0.5f);
 				}
 
@@ -299,39 +299,39 @@ public class Stage12 : MonoBehaviour
 					CamPosi = CamPosi+1;
 					GameObject.Find ("SoundManegers").SendMessage ("SE_009");
 					SwipFlug = true;
-					meshObj.transform.DOLocalMove(new Vector3(0f,1.3f,-18f) , 0.7f);
+					MainCamera.transform.DOLocalMove(new Vector3(0f,1.3f,-18f) , 0.7f);
 					Invoke ("chien01", 0.5f);
 				}
 				else if (CamPosi == 4&& unlocker01) {
 					CamPosi = CamPosi+1;
 					GameObject.Find ("SoundManegers").SendMessage ("SE_009");
 					SwipFlug = true;
-					meshObj.transform.DOLocalMove(new Vector3(0f,1.3f,-12f) , 0.7f);
+					MainCamera.transform.DOLocalMove(new Vector3(0f,1.3f,-12f) , 0.7f);
 					Invoke ("chien01", 0.5f);
 				}
 				else if (CamPosi == 5&& unlocker02) {
 					CamPosi = CamPosi+1;
 					GameObject.Find ("SoundManegers").SendMessage ("SE_009");
 					SwipFlug = true;
-					meshObj.transform.DOLocalMove(new Vector3(0f,1.3f,-6f) , 0.7f);
+					MainCamera.transform.DOLocalMove(new Vector3(0f,1.3f,-6f) , 0.7f);
 					Invoke ("chien01", 0.5f);
 				}
 			}
 
 		} else if (senni == "Up") {
 			if (!SwipFlug) {
-				GameObject meshObj = GameObject.Find("MainCamera");
+				GameObject MainCamera = GameObject.Find("MainCamera");
 				if (CamPosi == 2) {
 					CamPosi = CamPosi-1;
 					GameObject.Find ("SoundManegers").SendMessage ("SE_009");
 					SwipFlug = true;
-					meshObj.transform.DOLocalMove(new Vector3(0f,1.3f,-36f) , 0.7f);
+					MainCamera.transform.DOLocalMove(new Vector3(0f,1.3f,-36f) , 0.7f);
 					Invoke ("chien01", 0.5f);
 				} else if (CamPosi == 3) {
 					CamPosi = CamPosi-1;
 					GameObject.Find ("SoundManegers").SendMessage ("SE_009");
 					SwipFlug = true;
-					meshObj.transform.DOLocalMove(new Vector3(0f,1.3f,-30f) , 0.7f);
+					MainCamera.transform.DOLocalMove(new Vector3(0f,1.3f,-30f) , 0.7f);
 					Invoke ("chien01", 0.5f);
 				}
 
@@ -339,21 +339,21 @@ public class Stage12 : MonoBehaviour
 					CamPosi = CamPosi-1;
 					GameObject.Find ("SoundManegers").SendMessage ("SE_009");
 					SwipFlug = true;
-					meshObj.transform.DOLocalMove(new Vector3(0f,1.3f,-24f) , 0.7f);
+					MainCamera.transform.DOLocalMove(new Vector3(0f,1.3f,-24f) , 0.7f);
 					Invoke ("chien01", 0.5f);
 				}
 				else if (CamPosi == 5) {
 					CamPosi = CamPosi-1;
 					GameObject.Find ("SoundManegers").SendMessage ("SE_009");
 					SwipFlug = true;
-					meshObj.transform.DOLocalMove(new Vector3(0f,1.3f,-18f) , 0.7f);
+					MainCamera.transform.DOLocalMove(new Vector3(0f,1.3f,-18f) , 0.7f);
 					Invoke ("chien01", 0.5f);
 				}
 				else if (CamPosi == 6) {
 					CamPosi = CamPosi-1;
 					GameObject.Find ("SoundManegers").SendMessage ("SE_009");
 					SwipFlug = true;
-					meshObj.transform.DOLocalMove(new Vector3(0f,1.3f,-12f) , 0.7f);
+					MainCamera.transform.DOLocalMove(new Vector3(0f,1.3f,-12f) , 0.7f);
 					Invoke ("chien01", 0.5f);
 				}
 			}

@@ -28,8 +28,8 @@ public class Stage13 : MonoBehaviour {
 
 	void ClearFlug()
 	{
-		GameObject meshObj = GameObject.Find("DoorRotate");
-		if (meshObj.transform.localEulerAngles.y > 100) {
+		GameObject DoorRotate = GameObject.Find("DoorRotate");
+		if (DoorRotate.transform.localEulerAngles.y > 100) {
 			GameObject.Find ("UIEventHandler").SendMessage("StageClear", "LoadStage14");
 		}
 	}
@@ -40,8 +40,8 @@ public class Stage13 : MonoBehaviour {
 			if (!DoorOpenFlug) {
 				DoorOpenFlug = true;
 				GameObject.Find ("SoundManegers").SendMessage ("SE_004");
-				GameObject meshObj = GameObject.Find("DoorRotate");
-				meshObj.transform.DORotate (new Vector3(0,110,0), 0.3f);
+				GameObject DoorRotate = GameObject.Find("DoorRotate");
+				DoorRotate.transform.DORotate (new Vector3(0,110,0), 0.3f);
 			}
 		} else {
 			GameObject.Find ("SoundManegers").SendMessage ("SE_005");
@@ -131,9 +131,9 @@ public class Stage13 : MonoBehaviour {
 	void Toub02()
 	{
 		GameObject.Find("SoundManegers").SendMessage("SE_001");
-		GameObject meshobj = GameObject.Find("MainCamera");
-		meshobj.transform.DOLocalMove(new Vector3(-0.85f, 1.5f, -1.76f), 0.5f);
-		meshobj.transform.DORotate(new Vector3(40, -25, 0), 0.5f);
+		GameObject MainCamera = GameObject.Find("MainCamera");
+		MainCamera.transform.DOLocalMove(new Vector3(-0.85f, 1.5f, -1.76f), 0.5f);
+		MainCamera.transform.DORotate(new Vector3(40, -25, 0), 0.5f);
 		Invoke("YajiActive", 0.3f);
 	}
 

@@ -14,14 +14,14 @@ public class Stage36 : MonoBehaviour
 
     int btnhen;
     bool firehen;
-    bool hejihen;
+    bool nejihen;
     bool idohen;
 
     void Start()
     {
         Physics.gravity = new Vector3(0, -9.81f, 0);
-        int LoadStage = PlayerPrefs.GetInt("Stages");
-        if (LoadStage < 36)
+        int Stages = PlayerPrefs.GetInt("Stages");
+        if (Stages < 36)
         {
             PlayerPrefs.SetInt("Stages", 36);
         }
@@ -233,7 +233,7 @@ public class Stage36 : MonoBehaviour
 
     void Slideboxs2()
     {
-        if (hejihen)
+        if (nejihen)
         {
             GameObject.Find("SoundManegers").SendMessage("SE_006");
             GameObject Slideboxs = GameObject.Find("Slideboxs2");
@@ -254,8 +254,8 @@ public class Stage36 : MonoBehaviour
             GameObject.Find("SoundManegers").SendMessage("SE_006");
             GameObject.Find("Item03").SendMessage("ChangeSp03");
             GameObject.Find("Toub04").GetComponent<BoxCollider>().enabled = true;
-            GameObject ds = GameObject.Find("Itemset01");
-            ds.transform.position = new Vector3(ds.transform.position.x, 1.035f, ds.transform.position.z);
+            GameObject Itemset01 = GameObject.Find("Itemset01");
+            Itemset01.transform.position = new Vector3(Itemset01.transform.position.x, 1.035f, Itemset01.transform.position.z);
             Destroy(GameObject.Find("Toub03"));
         }
     }
@@ -284,7 +284,7 @@ public class Stage36 : MonoBehaviour
     {
         if (Item01 == 2)
         {
-            hejihen = true;
+            nejihen = true;
             GameObject.Find("SoundManegers").SendMessage("SE_014");
             Destroy(GameObject.Find("neji001"));
             GameObject nejiBig = (GameObject)Resources.Load("nejiochisan");

@@ -26,11 +26,11 @@ public class Stage16 : MonoBehaviour {
 	}
 
 	void ClearFlug(){
-		GameObject BBS = GameObject.Find("Slidedoor01");
-		if(BBS.transform.position.x>1.77f){
+		GameObject Slidedoor01 = GameObject.Find("Slidedoor01");
+		if(Slidedoor01.transform.position.x>1.77f){
 			//キーの回転を確認
-			GameObject Key1 =GameObject.Find("DoorRotate");
-			if(Key1.transform.localEulerAngles.y>100.0f){ 
+			GameObject DoorRotate =GameObject.Find("DoorRotate");
+			if(DoorRotate.transform.localEulerAngles.y>100.0f){ 
 				GameObject.Find("UIEventHandler").SendMessage("StageClear","LoadStage17");
 			}
 		}
@@ -38,14 +38,14 @@ public class Stage16 : MonoBehaviour {
 
 	void Dooor(){
 		//チャック
-		GameObject BBS = GameObject.Find("Slidedoor01");
-		if(BBS.transform.position.x>1.77f){
+		GameObject Slidedoor01 = GameObject.Find("Slidedoor01");
+		if(Slidedoor01.transform.position.x>1.77f){
 			if(UnRockFlug){
 				if(DoorOpenFlug==false){
 					DoorOpenFlug=true;
 					GameObject.Find("SoundManegers").SendMessage("SE_004");
-					GameObject Key =GameObject.Find("DoorRotate");
-					Key.transform.DORotate(new Vector3(0.0f,110.0f,0.0f),0.3f);
+					GameObject DoorRotate =GameObject.Find("DoorRotate");
+					DoorRotate.transform.DORotate(new Vector3(0.0f,110.0f,0.0f),0.3f);
 					GameObject.Find("btn01").GetComponent<BoxCollider>().enabled=false;
 					GameObject.Find("btn02").GetComponent<BoxCollider>().enabled=false;
 					GameObject.Find("btn03").GetComponent<BoxCollider>().enabled=false;
@@ -172,12 +172,12 @@ public class Stage16 : MonoBehaviour {
 	void ColorBtnhanbetsu(){
 		if(btnhen01==3 && btnhen02==2 && btnhen03==5 && btnhen04==6){
 			GameObject.Find("SoundManegers").SendMessage("SE_004");
-			GameObject SS = GameObject.Find("signal01");
-			SS.GetComponent<Renderer>().material.color = new Color(0.2f, 0.4f,0.0f, 1.0f);
+			GameObject signal01 = GameObject.Find("signal01");
+			signal01.GetComponent<Renderer>().material.color = new Color(0.2f, 0.4f,0.0f, 1.0f);
 			UnRockFlug=true;
 		}else{
-			GameObject SS = GameObject.Find("signal01");
-			SS.GetComponent<Renderer>().material.color = new Color(0.8f, 0.0f,0.0f, 1.0f);
+			GameObject signal01 = GameObject.Find("signal01");
+			signal01.GetComponent<Renderer>().material.color = new Color(0.8f, 0.0f,0.0f, 1.0f);
 			UnRockFlug=false;
 		}
 	}//ColorBtnhanbetsu
@@ -215,8 +215,8 @@ public class Stage16 : MonoBehaviour {
 	}
 
 	void Toub02() { //Slidedoor寄り道
-		GameObject BBS = GameObject.Find("Slidedoor01");
-		if(BBS.transform.position.x>2.36f){
+		GameObject Slidedoor01 = GameObject.Find("Slidedoor01");
+		if(Slidedoor01.transform.position.x>2.36f){
 			GameObject.Find("SoundManegers").SendMessage("SE_001");
 			GameObject Main =GameObject.Find("MainCamera");
 			Main.transform.DOLocalMove(new Vector3(0.68f,2.0f,1.15f),0.5f);

@@ -21,8 +21,8 @@ public class Stage17 : MonoBehaviour {
 	}
 
 	void ClearFlug(){
-		GameObject Key1 =GameObject.Find("DoorRotate");
-		if(Key1.transform.localEulerAngles.y>100.0f){ 
+		GameObject DoorRotate =GameObject.Find("DoorRotate");
+		if(DoorRotate.transform.localEulerAngles.y>100.0f){ 
 			GameObject.Find("UIEventHandler").SendMessage("StageClear","LoadStage18");
 		}
 	}
@@ -33,8 +33,8 @@ public class Stage17 : MonoBehaviour {
 			if(DoorOpenFlug==false){
 				DoorOpenFlug=true;
 				GameObject.Find("SoundManegers").SendMessage("SE_004");
-				GameObject Key =GameObject.Find("DoorRotate");
-				Key.transform.DORotate(new Vector3(0.0f,110.0f,0.0f),0.3f);
+				GameObject DoorRotate =GameObject.Find("DoorRotate");
+				DoorRotate.transform.DORotate(new Vector3(0.0f,110.0f,0.0f),0.3f);
 				if(hanboji==1){
 					GameObject.Find("Toub05").GetComponent<BoxCollider>().enabled=true;
 				}else if(hanboji==2){
@@ -78,8 +78,8 @@ public class Stage17 : MonoBehaviour {
 			GameObject.Find("Item03").SendMessage("ChangeSp05");
 			GameObject.Find("SoundManegers").SendMessage("SE_004");
 			GameObject.Find("torikago1").SendMessage("OkeActive");
-			GameObject SS = GameObject.Find("signal01");
-			SS.GetComponent<Renderer>().material.color = new Color(0.2f, 0.4f,0.0f, 1.0f);
+			GameObject signal01 = GameObject.Find("signal01");
+			signal01.GetComponent<Renderer>().material.color = new Color(0.2f, 0.4f,0.0f, 1.0f);
 			GameObject Tk = GameObject.Find("torikago1");
 			Tk.transform.DOLocalMove(new Vector3(Tk.transform.localPosition.x, 0.5f, Tk.transform.localPosition.z),0.3f);
 			Destroy(GameObject.Find("Toub02"));
@@ -90,8 +90,8 @@ public class Stage17 : MonoBehaviour {
 			GameObject.Find("Item05").SendMessage("ChangeSp03");
 			GameObject.Find("SoundManegers").SendMessage("SE_004");
 			GameObject.Find("torikago1").SendMessage("HanmaActive");
-			GameObject SS = GameObject.Find("signal01");
-			SS.GetComponent<Renderer>().material.color = new Color(0.2f, 0.4f,0.0f, 1.0f);
+			GameObject signal01 = GameObject.Find("signal01");
+			signal01.GetComponent<Renderer>().material.color = new Color(0.2f, 0.4f,0.0f, 1.0f);
 			GameObject Tk = GameObject.Find("torikago1");
 			Tk.transform.DOLocalMove(new Vector3(Tk.transform.localPosition.x, 0.5f, Tk.transform.localPosition.z),0.3f);
 			Destroy(GameObject.Find("Toub02"));
@@ -111,8 +111,8 @@ public class Stage17 : MonoBehaviour {
 			GameObject.Find("Item03").SendMessage("ChangeSp05");
 			GameObject.Find("SoundManegers").SendMessage("SE_004");
 			GameObject.Find("torikago2").SendMessage("OkeActive");
-			GameObject SS = GameObject.Find("signal02");
-			SS.GetComponent<Renderer>().material.color = new Color(0.2f, 0.4f,0.0f, 1.0f);
+			GameObject signal02 = GameObject.Find("signal02");
+			signal02.GetComponent<Renderer>().material.color = new Color(0.2f, 0.4f,0.0f, 1.0f);
 			GameObject Tk = GameObject.Find("torikago2");
 			Tk.transform.DOLocalMove(new Vector3(Tk.transform.localPosition.x, 0.5f, Tk.transform.localPosition.z),0.3f);
 			Destroy(GameObject.Find("Toub03"));
@@ -123,8 +123,8 @@ public class Stage17 : MonoBehaviour {
 			GameObject.Find("Item05").SendMessage("ChangeSp03");
 			GameObject.Find("SoundManegers").SendMessage("SE_004");
 			GameObject.Find("torikago2").SendMessage("HanmaActive");
-			GameObject SS = GameObject.Find("signal02");
-			SS.GetComponent<Renderer>().material.color = new Color(0.2f, 0.4f,0.0f, 1.0f);
+			GameObject signal02 = GameObject.Find("signal02");
+			signal02.GetComponent<Renderer>().material.color = new Color(0.2f, 0.4f,0.0f, 1.0f);
 			GameObject Tk = GameObject.Find("torikago2");
 			Tk.transform.DOLocalMove(new Vector3(Tk.transform.localPosition.x, 0.5f, Tk.transform.localPosition.z),0.3f);
 			Destroy(GameObject.Find("Toub03"));

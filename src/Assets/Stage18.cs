@@ -19,8 +19,8 @@ public class Stage18 : MonoBehaviour {
 	void Start () {
 		Physics.gravity = new Vector3(0, -9.81f, 0);
 		//現在のデータの退避
-		int score = PlayerPrefs.GetInt("Stages");
-		if (score < 18){
+		int Stages = PlayerPrefs.GetInt("Stages");
+		if (Stages < 18){
 			PlayerPrefs.SetInt ("Stages", 18);
 		}
 	}
@@ -64,8 +64,8 @@ public class Stage18 : MonoBehaviour {
 						signalhen +=1;
 						UnRockFlug = true;
 						GameObject.Find ("SoundManegers").SendMessage ("SE_004");
-						GameObject signal01 = GameObject.Find ("signal04");
-						signal01.GetComponent<Renderer> ().material.color = new Color (0.2f, 0.4f, 0,1);
+						GameObject signal04 = GameObject.Find ("signal04");
+						signal04.GetComponent<Renderer> ().material.color = new Color (0.2f, 0.4f, 0,1);
 					}
 					Slideball.transform.localPosition = new Vector3 (0.8f, 0.45f, 2.97f);
 				}
@@ -78,8 +78,8 @@ public class Stage18 : MonoBehaviour {
 					if (signalhen == 1) {
 						signalhen +=1;
 						GameObject.Find ("SoundManegers").SendMessage ("SE_004");
-						GameObject signal01 = GameObject.Find ("signal02");
-						signal01.GetComponent<Renderer> ().material.color = new Color (0.2f, 0.4f, 0,1);
+						GameObject signal02 = GameObject.Find ("signal02");
+						signal02.GetComponent<Renderer> ().material.color = new Color (0.2f, 0.4f, 0,1);
 					}
 					Slideball.transform.localPosition = new Vector3 (1.9f, 2.85f, 2.97f);
 				}
@@ -105,8 +105,8 @@ public class Stage18 : MonoBehaviour {
 					if (signalhen == 2) {
 						signalhen +=1;
 						GameObject.Find ("SoundManegers").SendMessage ("SE_004");
-						GameObject signal01 = GameObject.Find ("signal03");
-						signal01.GetComponent<Renderer> ().material.color = new Color (0.2f, 0.4f, 0,1);
+						GameObject signal03 = GameObject.Find ("signal03");
+						signal03.GetComponent<Renderer> ().material.color = new Color (0.2f, 0.4f, 0,1);
 					}
 					Slideball.transform.localPosition = new Vector3 (1.9f, 0.45f, 2.97f);
 				}
@@ -114,8 +114,8 @@ public class Stage18 : MonoBehaviour {
 		}
 	}
 	private void ClearFlug () {
-		GameObject boll = GameObject.Find ("DoorRotate");
-		if (boll.transform.localEulerAngles.y > 100) {
+		GameObject DoorRotate = GameObject.Find ("DoorRotate");
+		if (DoorRotate.transform.localEulerAngles.y > 100) {
 			GameObject.Find("UIEventHandler").SendMessage("StageClear","LoadStage19");
 		}
 	}
@@ -124,8 +124,8 @@ public class Stage18 : MonoBehaviour {
 			if (!DoorOpenFlug) {
 				DoorOpenFlug = true;
 				GameObject.Find ("SoundManegers").SendMessage ("SE_004");
-				GameObject boll = GameObject.Find ("DoorRotate");
-				boll.transform.DORotate (new Vector3 (0, 110, 0), 0.3f);
+				GameObject DoorRotate = GameObject.Find ("DoorRotate");
+				DoorRotate.transform.DORotate (new Vector3 (0, 110, 0), 0.3f);
 			}
 		} else {
 			GameObject.Find ("SoundManegers").SendMessage ("SE_005");

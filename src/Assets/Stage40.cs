@@ -28,8 +28,8 @@ public class Stage40 : MonoBehaviour {
 		Physics.gravity = new Vector3 (0, -9.81f, 0);		//重力調整
 
 		//クリア時の更新処理
-		int Update = PlayerPrefs.GetInt("Stages");	//Stages変数にいれてる
-		if (Update < 40) {
+		int Stages = PlayerPrefs.GetInt("Stages");	//Stages変数にいれてる
+		if (Stages < 40) {
 			PlayerPrefs.SetInt ("Stages", 40);
 		}
 	}
@@ -41,15 +41,15 @@ public class Stage40 : MonoBehaviour {
 
 	void ClearFlug () {
 
-		GameObject a = GameObject.Find ("Slidedoor02");
-		GameObject b = GameObject.Find ("Slidedoor03");
-		GameObject c = GameObject.Find ("Slidedoor04");
+		GameObject Slidedoor02 = GameObject.Find ("Slidedoor02");
+		GameObject Slidedoor03 = GameObject.Find ("Slidedoor03");
+		GameObject Slidedoor04 = GameObject.Find ("Slidedoor04");
 
 
 		//ロック解除した時脱出判定
-		if (a.transform.position.x < -1.92f) {
-			if (b.transform.position.x > 1.94f) {
-				if (c.transform.position.y > 1.72f) {
+		if (Slidedoor02.transform.position.x < -1.92f) {
+			if (Slidedoor03.transform.position.x > 1.94f) {
+				if (Slidedoor04.transform.position.y > 1.72f) {
 					if (gasukeshi02) {
 						if (handler) {
 							
@@ -71,14 +71,14 @@ public class Stage40 : MonoBehaviour {
 
 	void Dooor () {
 
-		GameObject a = GameObject.Find ("Slidedoor02");
-		GameObject b = GameObject.Find ("Slidedoor03");
-		GameObject c = GameObject.Find ("Slidedoor04");
+		GameObject Slidedoor02 = GameObject.Find ("Slidedoor02");
+		GameObject Slidedoor03 = GameObject.Find ("Slidedoor03");
+		GameObject Slidedoor04 = GameObject.Find ("Slidedoor04");
 
 		//スライドドアが通り場所にあった時
-		if (a.transform.position.x < -1.92f) {
-			if (b.transform.position.x > 1.94f) {
-				if (c.transform.position.y > 1.72f) {
+		if (Slidedoor02.transform.position.x < -1.92f) {
+			if (Slidedoor03.transform.position.x > 1.94f) {
+				if (Slidedoor04.transform.position.y > 1.72f) {
 					if (gasukeshi02) {
 						if (handler) {
 							//ボタンが解除出来ていた時
@@ -118,14 +118,14 @@ public class Stage40 : MonoBehaviour {
 
 	void TapeCut () {
 		
-		GameObject a = GameObject.Find ("Slidedoor02");
-		GameObject b = GameObject.Find ("Slidedoor03");
-		GameObject c = GameObject.Find ("Slidedoor04");
+		GameObject Slidedoor02 = GameObject.Find ("Slidedoor02");
+		GameObject Slidedoor03 = GameObject.Find ("Slidedoor03");
+		GameObject Slidedoor04 = GameObject.Find ("Slidedoor04");
 
 		//スライドドアが通り場所にあった時
-		if (a.transform.position.x < -1.92f) {
-			if (b.transform.position.x > 1.94f) {
-				if (c.transform.position.y > 1.72f) {
+		if (Slidedoor02.transform.position.x < -1.92f) {
+			if (Slidedoor03.transform.position.x > 1.94f) {
+				if (Slidedoor04.transform.position.y > 1.72f) {
 					if (gasukeshi02) {
 						if (handler) {
 							if (Item04 == 2) {

@@ -33,8 +33,8 @@ public class Stage38 : MonoBehaviour {
 
 		Physics.gravity = new Vector3(0, -9.81F, 0);
 
-		int key = PlayerPrefs.GetInt ("Stages");
-		if (key < 38) {
+		int Stages = PlayerPrefs.GetInt ("Stages");
+		if (Stages < 38) {
 			PlayerPrefs.SetInt ("Stages", 38);
 		}
 	}
@@ -134,8 +134,8 @@ public class Stage38 : MonoBehaviour {
 				GameObject Oyaji = GameObject.Find("Goppachi");
 				Oyaji.GetComponent<Animator> ().SetBool ("Touch02", true);
 
-				GameObject Supuraino = (GameObject)Resources.Load ("Fire002");
-				Instantiate (Supuraino, new Vector3 (0.98f, 1.68f, 0f), Quaternion.identity);
+				GameObject Fire002 = (GameObject)Resources.Load ("Fire002");
+				Instantiate (Fire002, new Vector3 (0.98f, 1.68f, 0f), Quaternion.identity);
 
 				Invoke ("Chien001", 0.8f);
 
@@ -454,8 +454,8 @@ public class Stage38 : MonoBehaviour {
 
 			if ((btnhen02 == 3) && (btnhen03 == 1) && (btnhen04 == 4) && (btnhen07 == 2) && (btnhen08 == 1) && kt01) {
 				GameObject.Find ("SoundManegers").SendMessage ("SE_004");
-				GameObject Kiiroho = GameObject.Find("signal01");
-				Kiiroho.GetComponent<Renderer>().material.color =  new Color (0.2f, 0.4f, 0, 1.0f);
+				GameObject signal01 = GameObject.Find("signal01");
+				signal01.GetComponent<Renderer>().material.color =  new Color (0.2f, 0.4f, 0, 1.0f);
 				UnRockFlug = true;
 
 			} else if ((btnhen02 == 3) && (btnhen03 == 1) && (btnhen07 == 3) && (btnhen08 == 1) && kt01) {
@@ -467,14 +467,14 @@ public class Stage38 : MonoBehaviour {
 				UnRockFlug = false;
 
 			} else {
-				GameObject Kiiroho = GameObject.Find("signal01");
-				Kiiroho.GetComponent<Renderer>().material.color =  new Color(0.8f, 0.0f, 0.0f, 1.0f);
+				GameObject signal01 = GameObject.Find("signal01");
+				signal01.GetComponent<Renderer>().material.color =  new Color(0.8f, 0.0f, 0.0f, 1.0f);
 				UnRockFlug = false;
 
 			}
 		}  else {
-			GameObject Kiiroho = GameObject.Find("signal01");
-			Kiiroho.GetComponent<Renderer>().material.color =  new Color(0.8f, 0.0f, 0.0f, 1.0f);
+			GameObject signal01 = GameObject.Find("signal01");
+			signal01.GetComponent<Renderer>().material.color =  new Color(0.8f, 0.0f, 0.0f, 1.0f);
 			UnRockFlug = false;
 		}
 	}

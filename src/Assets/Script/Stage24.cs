@@ -145,8 +145,8 @@ public class Stage24 : MonoBehaviour {
 	void Toub02(){
 		GameObject.Find ("SoundManegers").SendMessage("SE_010");
 		GameObject.Find ("Toub02").GetComponent<BoxCollider>().enabled = false;
-		GameObject button01 = GameObject.Find ("btnfb002");
-		button01.transform.DOLocalMove(new Vector3(button01.transform.localPosition.x,-0.07f,button01.transform.localPosition.z),0.05f);
+		GameObject button02 = GameObject.Find ("btnfb002");
+		button02.transform.DOLocalMove(new Vector3(button02.transform.localPosition.x,-0.07f,button02.transform.localPosition.z),0.05f);
 		Invoke ("Toub02Chi",0.35f);
 		if(ichihen == 1){
 			ichihen += 1;
@@ -162,20 +162,20 @@ public class Stage24 : MonoBehaviour {
 		if(DoorOpenFlug == false){
 			GameObject.Find ("Toub02").GetComponent<BoxCollider>().enabled = true;
 		}
-		GameObject button01 = GameObject.Find ("btnfb002");
-		button01.transform.DOLocalMove(new Vector3(button01.transform.localPosition.x,0f,button01.transform.localPosition.z),0.05f);
+		GameObject button02 = GameObject.Find ("btnfb002");
+		button02.transform.DOLocalMove(new Vector3(button02.transform.localPosition.x,0f,button02.transform.localPosition.z),0.05f);
 	}
 	void Toub03(){
 		btnhen = true;
 		GameObject.Find ("SoundManegers").SendMessage("SE_010");
-		GameObject button01 = GameObject.Find ("btnfb003");
-		button01.transform.DOLocalMove(new Vector3(button01.transform.localPosition.x,-0.07f,button01.transform.localPosition.z),0.05f);
+		GameObject button03 = GameObject.Find ("btnfb003");
+		button03.transform.DOLocalMove(new Vector3(button03.transform.localPosition.x,-0.07f,button03.transform.localPosition.z),0.05f);
 	}
 	
 	void PointerUp(){
 		btnhen = false;
-		GameObject button01 = GameObject.Find ("btnfb003");
-		button01.transform.DOLocalMove(new Vector3(button01.transform.localPosition.x,0f,button01.transform.localPosition.z),0.05f);
+		GameObject button03 = GameObject.Find ("btnfb003");
+		button03.transform.DOLocalMove(new Vector3(button03.transform.localPosition.x,0f,button03.transform.localPosition.z),0.05f);
 	}
 	
 	///////////////////

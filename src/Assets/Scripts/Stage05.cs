@@ -204,12 +204,12 @@ public class Stage05 : MonoBehaviour
 	void BtnHantei(){		// 暗号が変更された場合にはここを通す
 		if(btnhen01==3&&btnhen02==6&&btnhen03==1&&btnhen04==9 ){ // 暗証番号をもし合えば
 			GameObject.Find ("SoundManegers").SendMessage ("SE_004");
-			GameObject Bouns = GameObject.Find ("signal01");  // シグナルを変更して
-			Bouns.GetComponent<Renderer>().material.color = new Color (0.2f, 0.4f, 0f, 1f);
+			GameObject signal01 = GameObject.Find ("signal01");  // シグナルを変更して
+			signal01.GetComponent<Renderer>().material.color = new Color (0.2f, 0.4f, 0f, 1f);
 			UnRockFlug = true;   // ドアを開けられるフラグを立てる
 		} else {
-			GameObject Bouns = GameObject.Find ("signal01");
-			Bouns.GetComponent<Renderer>().material.color = new Color (0.8f, 0f, 0f, 1f);
+			GameObject signal01 = GameObject.Find ("signal01");
+			signal01.GetComponent<Renderer>().material.color = new Color (0.8f, 0f, 0f, 1f);
 			UnRockFlug = false;
 		}
 
@@ -260,16 +260,16 @@ public class Stage05 : MonoBehaviour
 		GameObject Plants01 = GameObject.Find("Plant01");
 		if (Plants01.transform.localPosition.x >= 1.78f) {  // 配電盤１が配置に達していれば
 			GameObject.Find ("SoundManegers").SendMessage ("SE_010");
-			GameObject Kurages2 = GameObject.Find ("Kuragari");
-			Kurages2.transform.position= new Vector3 (0f, 2.4f, -5f);  // かくしていたモノを表す
+			GameObject Kuragari = GameObject.Find ("Kuragari");
+			Kuragari.transform.position= new Vector3 (0f, 2.4f, -5f);  // かくしていたモノを表す
 		}
 	}
 
 	
 	void SwitchBtn2 () {
 		GameObject.Find ("SoundManegers").SendMessage ("SE_010");
-		GameObject Kurages2 = GameObject.Find ("Kuragari");
-		Kurages2.transform.position = new Vector3 (0f, -10f, -5f);   // 配電盤２を満たすのは無理なので、常に非表示にしておく
+		GameObject Kuragari = GameObject.Find ("Kuragari");
+		Kuragari.transform.position = new Vector3 (0f, -10f, -5f);   // 配電盤２を満たすのは無理なので、常に非表示にしておく
 	}
 
 	

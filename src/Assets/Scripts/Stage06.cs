@@ -169,12 +169,12 @@ public class Stage06 : MonoBehaviour
 	void BtnHanbetsu(){		// 暗号判定させるメソッド
 		if(btnhen01==1&&btnhen02==4&&btnhen03==3&&btnhen04==2 ){  // もし暗号があっていたら
 			GameObject.Find ("SoundManegers").SendMessage ("SE_004");
-			GameObject Bouns = GameObject.Find ("signal01");
-			Bouns.GetComponent<Renderer>().material.color = new Color (0.2f, 0.4f, 0f, 1f);  // 表示信号を変更し正解を記し
+			GameObject signal01 = GameObject.Find ("signal01");
+			signal01.GetComponent<Renderer>().material.color = new Color (0.2f, 0.4f, 0f, 1f);  // 表示信号を変更し正解を記し
 			UnRockFlug = true;   // ドアオープンフラグを立てる
 		} else {
-			GameObject Bouns = GameObject.Find ("signal01");
-			Bouns.GetComponent<Renderer>().material.color = new Color (0.8f, 0f, 0f, 1f);
+			GameObject signal01 = GameObject.Find ("signal01");
+			signal01.GetComponent<Renderer>().material.color = new Color (0.8f, 0f, 0f, 1f);
 			UnRockFlug = false;   // 正解していない場合には表示信号を変更し不正解を記す
 		}
 
@@ -236,10 +236,10 @@ public class Stage06 : MonoBehaviour
 
 	void TotteChien1 () {  // 挙動開始
 		GameObject.Find ("SoundManegers").SendMessage ("SE_009");  // 起動効果音
-		GameObject Totte001s = GameObject.Find ("Tottes");
-		Totte001s.transform.DOLocalMove (new Vector3 (Totte001s.transform.localPosition.x, 1.6f,Totte001s.transform.localPosition.z), 0.7f);   // 箱全体が定位置に向かう
-		GameObject Totte003s = GameObject.Find ("yukaseriagari");
-		Totte003s.transform.DOLocalMove (new Vector3 (Totte003s.transform.localPosition.x, -0.1f,Totte003s.transform.localPosition.z), 1f);  // 秘密の床以外が沈む。
+		GameObject Tottes = GameObject.Find ("Tottes");
+		Tottes.transform.DOLocalMove (new Vector3 (Tottes.transform.localPosition.x, 1.6f,Tottes.transform.localPosition.z), 0.7f);   // 箱全体が定位置に向かう
+		GameObject yukaseriagari = GameObject.Find ("yukaseriagari");
+		yukaseriagari.transform.DOLocalMove (new Vector3 (yukaseriagari.transform.localPosition.x, -0.1f,yukaseriagari.transform.localPosition.z), 1f);  // 秘密の床以外が沈む。
 		Invoke ("TotteChien2", 0.7f);  // 0.7秒後に以下のコードを参照
 	}
 

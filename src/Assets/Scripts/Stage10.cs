@@ -264,9 +264,9 @@ public class Stage10 : MonoBehaviour
 	// ダイアル式ロック
 	void Toub01(){
 		GameObject.Find ("SoundManegers").SendMessage ("SE_001");
-		GameObject m = GameObject.Find ("MainCamera");
-		m.transform.DOLocalMove(new Vector3(-0.89f,1.5f,-1.2f),0.5f);
-		m.transform.DORotate(new Vector3(45f,-20f,0f),0.5f);
+		GameObject MainCamera = GameObject.Find ("MainCamera");
+		MainCamera.transform.DOLocalMove(new Vector3(-0.89f,1.5f,-1.2f),0.5f);
+		MainCamera.transform.DORotate(new Vector3(45f,-20f,0f),0.5f);
 		Invoke ("YajiActive", 0.3f);
 		}
 	void YajiActive(){

@@ -39,8 +39,8 @@ public class Stage11 : MonoBehaviour
     //ステージクリア
     void ClearFlug()
     {
-        GameObject mini = GameObject.Find("DoorRotate");
-        if (mini.transform.localEulerAngles.y > 100f)
+        GameObject DoorRotate = GameObject.Find("DoorRotate");
+        if (DoorRotate.transform.localEulerAngles.y > 100f)
         {
             GameObject.Find("UIEventHandler").SendMessage("StageClear", "LoadStage12");
         }
@@ -63,8 +63,8 @@ public class Stage11 : MonoBehaviour
 
                 GameObject.Find("SoundManegers").SendMessage("SE_004");
 
-               GameObject red = GameObject.Find("DoorRotate");
-               red.transform.DORotate(new Vector3(0f, 110f, 0f), 0.3f);
+               GameObject DoorRotate = GameObject.Find("DoorRotate");
+               DoorRotate.transform.DORotate(new Vector3(0f, 110f, 0f), 0.3f);
             }
         }
         else
@@ -82,8 +82,8 @@ public class Stage11 : MonoBehaviour
             GameObject.Find("SoundManegers").SendMessage("SE_014");
             Destroy(GameObject.Find("neji001"));
 
-            GameObject toriyaji = (GameObject)Resources.Load("nejiochisan");
-            Instantiate(toriyaji, new Vector3(-2.05f, 1.85f, 2.92f), Quaternion.identity);
+            GameObject nejiochisan = (GameObject)Resources.Load("nejiochisan");
+            Instantiate(nejiochisan, new Vector3(-2.05f, 1.85f, 2.92f), Quaternion.identity);
             nejihantei();
         }
     }
@@ -97,8 +97,8 @@ public class Stage11 : MonoBehaviour
             GameObject.Find("SoundManegers").SendMessage("SE_014");
             Destroy(GameObject.Find("neji002"));
 
-            GameObject toriyaji = (GameObject)Resources.Load("nejiochisan");
-            Instantiate(toriyaji, new Vector3(-1.25f, 1.85f, 2.92f), Quaternion.identity);
+            GameObject nejiochisan = (GameObject)Resources.Load("nejiochisan");
+            Instantiate(nejiochisan, new Vector3(-1.25f, 1.85f, 2.92f), Quaternion.identity);
             nejihantei();
         }
     }
@@ -112,8 +112,8 @@ public class Stage11 : MonoBehaviour
             GameObject.Find("SoundManegers").SendMessage("SE_014");
             Destroy(GameObject.Find("neji003"));
 
-            GameObject toriyaji = (GameObject)Resources.Load("nejiochisan");
-            Instantiate(toriyaji, new Vector3(-2.05f, 0.75f, 2.92f), Quaternion.identity);
+            GameObject nejiochisan = (GameObject)Resources.Load("nejiochisan");
+            Instantiate(nejiochisan, new Vector3(-2.05f, 0.75f, 2.92f), Quaternion.identity);
             nejihantei();
         }
     }
@@ -127,8 +127,8 @@ public class Stage11 : MonoBehaviour
             GameObject.Find("SoundManegers").SendMessage("SE_014");
             Destroy(GameObject.Find("neji004"));
 
-            GameObject toriyaji = (GameObject)Resources.Load("nejiochisan");
-            Instantiate(toriyaji, new Vector3(-1.25f, 0.75f, 2.92f), Quaternion.identity);
+            GameObject nejiochisan = (GameObject)Resources.Load("nejiochisan");
+            Instantiate(nejiochisan, new Vector3(-1.25f, 0.75f, 2.92f), Quaternion.identity);
             nejihantei();
         }
     }
@@ -157,10 +157,10 @@ public class Stage11 : MonoBehaviour
             boxhen++;
         }
 
-        GameObject onn = GameObject.Find("Boxbtn01");
+        GameObject Boxbtn01 = GameObject.Find("Boxbtn01");
 
         GameObject.Find("SoundManegers").SendMessage("SE_010");
-        onn.transform.DOLocalMove(new Vector3(-0.54f, 0.3f, 0f), 0.2f);
+        Boxbtn01.transform.DOLocalMove(new Vector3(-0.54f, 0.3f, 0f), 0.2f);
         GameObject.Find("Boxbtn01").GetComponent<BoxCollider>().enabled = false;
         
         Boxbtnhantei();
@@ -174,9 +174,9 @@ public class Stage11 : MonoBehaviour
             boxhen++;
         }
 
-        GameObject onn = GameObject.Find("Boxbtn02");
+        GameObject Boxbtn02 = GameObject.Find("Boxbtn02");
         GameObject.Find("SoundManegers").SendMessage("SE_010");
-        onn.transform.DOLocalMove(new Vector3(-0.54f, 0f, 0f), 0.2f);
+        Boxbtn02.transform.DOLocalMove(new Vector3(-0.54f, 0f, 0f), 0.2f);
         GameObject.Find("Boxbtn02").GetComponent<BoxCollider>().enabled = false;
 
         Boxbtnhantei();
@@ -190,9 +190,9 @@ public class Stage11 : MonoBehaviour
             boxhen++;
         }
 
-        GameObject onn = GameObject.Find("Boxbtn03");
+        GameObject Boxbtn03 = GameObject.Find("Boxbtn03");
         GameObject.Find("SoundManegers").SendMessage("SE_010");
-        onn.transform.DOLocalMove(new Vector3(-0.54f, -0.3f, 0f), 0.2f);
+        Boxbtn03.transform.DOLocalMove(new Vector3(-0.54f, -0.3f, 0f), 0.2f);
         GameObject.Find("Boxbtn03").GetComponent<BoxCollider>().enabled = false;
 
         Boxbtnhantei();
@@ -206,9 +206,9 @@ public class Stage11 : MonoBehaviour
             boxhen++;
         }
 
-        GameObject onn = GameObject.Find("Boxbtn04");
+        GameObject Boxbtn04 = GameObject.Find("Boxbtn04");
         GameObject.Find("SoundManegers").SendMessage("SE_010");
-        onn.transform.DOLocalMove(new Vector3(0.54f, 0.3f, 0f), 0.2f);
+        Boxbtn04.transform.DOLocalMove(new Vector3(0.54f, 0.3f, 0f), 0.2f);
         GameObject.Find("Boxbtn04").GetComponent<BoxCollider>().enabled = false;
 
         Boxbtnhantei();
@@ -222,9 +222,9 @@ public class Stage11 : MonoBehaviour
             boxhen++;
         }
 
-        GameObject onn = GameObject.Find("Boxbtn05");
+        GameObject Boxbtn05 = GameObject.Find("Boxbtn05");
         GameObject.Find("SoundManegers").SendMessage("SE_010");
-        onn.transform.DOLocalMove(new Vector3(0.54f, 0f, 0f), 0.2f);
+        Boxbtn05.transform.DOLocalMove(new Vector3(0.54f, 0f, 0f), 0.2f);
         GameObject.Find("Boxbtn05").GetComponent<BoxCollider>().enabled = false;
 
         Boxbtnhantei();
@@ -238,9 +238,9 @@ public class Stage11 : MonoBehaviour
             boxhen++;
         }
 
-        GameObject onn = GameObject.Find("Boxbtn06");
+        GameObject Boxbtn06 = GameObject.Find("Boxbtn06");
         GameObject.Find("SoundManegers").SendMessage("SE_010");
-        onn.transform.DOLocalMove(new Vector3(0.54f, -0.3f, 0f), 0.2f);
+        Boxbtn06.transform.DOLocalMove(new Vector3(0.54f, -0.3f, 0f), 0.2f);
         GameObject.Find("Boxbtn06").GetComponent<BoxCollider>().enabled = false;
 
         Boxbtnhantei();
@@ -267,26 +267,26 @@ public class Stage11 : MonoBehaviour
     void BoxbtnhanteiChi()
     {
         GameObject.Find("SoundManegers").SendMessage("SE_009");
-        GameObject red = GameObject.Find("Slider");
-        red.transform.DOLocalMove(new Vector3(red.transform.localPosition.x, 2.28f, red.transform.localPosition.z), 0.5f);
+        GameObject Slider = GameObject.Find("Slider");
+        Slider.transform.DOLocalMove(new Vector3(Slider.transform.localPosition.x, 2.28f, Slider.transform.localPosition.z), 0.5f);
     }
     void Boxbtnhantei2()
     {
         boxhen = 0;
         boxhen2 = 0;
         GameObject.Find("SoundManegers").SendMessage("SE_006");
-        GameObject onn = GameObject.Find("Boxbtn01");
-        GameObject onn2 = GameObject.Find("Boxbtn02");
-        GameObject onn3 = GameObject.Find("Boxbtn03");
-        GameObject onn4 = GameObject.Find("Boxbtn04");
-        GameObject onn5 = GameObject.Find("Boxbtn05");
-        GameObject onn6 = GameObject.Find("Boxbtn06");
-        onn.transform.DOLocalMove(new Vector3(-0.35f, 0.3f, 0f), 0.2f);
-        onn2.transform.DOLocalMove(new Vector3(-0.35f, 0f, 0f), 0.2f);
-        onn3.transform.DOLocalMove(new Vector3(-0.35f, -0.3f, 0f), 0.2f);
-        onn4.transform.DOLocalMove(new Vector3(0.35f, 0.3f, 0f), 0.2f);
-        onn5.transform.DOLocalMove(new Vector3(0.35f, 0f, 0f), 0.2f);
-        onn6.transform.DOLocalMove(new Vector3(0.35f, -0.3f, 0f), 0.2f);
+        GameObject Boxbtn01 = GameObject.Find("Boxbtn01");
+        GameObject Boxbtn02 = GameObject.Find("Boxbtn02");
+        GameObject Boxbtn03 = GameObject.Find("Boxbtn03");
+        GameObject Boxbtn04 = GameObject.Find("Boxbtn04");
+        GameObject Boxbtn05 = GameObject.Find("Boxbtn05");
+        GameObject Boxbtn06 = GameObject.Find("Boxbtn06");
+        Boxbtn01.transform.DOLocalMove(new Vector3(-0.35f, 0.3f, 0f), 0.2f);
+        Boxbtn02.transform.DOLocalMove(new Vector3(-0.35f, 0f, 0f), 0.2f);
+        Boxbtn03.transform.DOLocalMove(new Vector3(-0.35f, -0.3f, 0f), 0.2f);
+        Boxbtn04.transform.DOLocalMove(new Vector3(0.35f, 0.3f, 0f), 0.2f);
+        Boxbtn05.transform.DOLocalMove(new Vector3(0.35f, 0f, 0f), 0.2f);
+        Boxbtn06.transform.DOLocalMove(new Vector3(0.35f, -0.3f, 0f), 0.2f);
         Invoke("Boxbtnhantei3",0.2f);
     }
 

@@ -23,8 +23,8 @@ public class Stage19 : MonoBehaviour {
 	void Start () {
 		Physics.gravity = new Vector3(0,-9.81f,0);
 
-		int a = PlayerPrefs.GetInt("Stages");
-		if (a < 19) {
+		int Stages = PlayerPrefs.GetInt("Stages");
+		if (Stages < 19) {
 			PlayerPrefs.SetInt("Stages", 19);
 		}
 	}

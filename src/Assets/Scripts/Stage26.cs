@@ -26,8 +26,8 @@ public class Stage26 : MonoBehaviour {
 	void Start () {
 		Physics.gravity = new Vector3 (0f, -9.81f, 0f);
 		
-		int m_Str = PlayerPrefs.GetInt("Stages"); 
-		if(m_Str<26){PlayerPrefs.SetInt("Stages",26);}
+		int Stages = PlayerPrefs.GetInt("Stages"); 
+		if(Stages<26){PlayerPrefs.SetInt("Stages",26);}
 
 	}
 	
@@ -37,8 +37,8 @@ public class Stage26 : MonoBehaviour {
 
 	void ClearFlug() {
 
-		GameObject hambericles = GameObject.Find("DoorRotate");
-		if(hambericles.transform.localEulerAngles.y >100f){
+		GameObject DoorRotate = GameObject.Find("DoorRotate");
+		if(DoorRotate.transform.localEulerAngles.y >100f){
 			GameObject.Find("UIEventHandler").SendMessage("StageClear","LoadStage27");
 			}
 	}
@@ -53,8 +53,8 @@ public class Stage26 : MonoBehaviour {
 
 				GameObject.Find("SoundManegers").SendMessage("SE_004");
 
-				GameObject hambericles2 = GameObject.Find("DoorRotate");
-				hambericles2.transform.DORotate (new Vector3(0, 110, 0), 0.3f, RotateMode.Fast);
+				GameObject DoorRotate = GameObject.Find("DoorRotate");
+				DoorRotate.transform.DORotate (new Vector3(0, 110, 0), 0.3f, RotateMode.Fast);
 
 				GameObject.Find("Btn01").GetComponent<BoxCollider>().enabled=false;
 				GameObject.Find("Btn02").GetComponent<BoxCollider>().enabled=false;
@@ -157,15 +157,15 @@ public class Stage26 : MonoBehaviour {
 
 				GameObject.Find("SoundManegers").SendMessage("SE_004");
 				
-				GameObject tenhijyou = GameObject.Find("signal01");
-				tenhijyou.GetComponent<Renderer>().material.color = new Color (0.2f,0.4f,0,1f);
+				GameObject signal01 = GameObject.Find("signal01");
+				signal01.GetComponent<Renderer>().material.color = new Color (0.2f,0.4f,0,1f);
 				
 				UnRockFlug=true;}
 			
 			else {
 				
-				GameObject tenhijyou = GameObject.Find("signal01");
-				tenhijyou.GetComponent<Renderer>().material.color = new Color (0.8f,0,0,1f);
+				GameObject signal01 = GameObject.Find("signal01");
+				signal01.GetComponent<Renderer>().material.color = new Color (0.8f,0,0,1f);
 				
 				UnRockFlug=false;}
 			              
@@ -180,10 +180,10 @@ public class Stage26 : MonoBehaviour {
 			GameObject.Find("SoundManegers").SendMessage("SE_008");
 
 			GameObject.Find("Tataki01").GetComponent<BoxCollider>().enabled=false;
-			GameObject hambericles = GameObject.Find("Tataki01");
-			hambericles.transform.DOLocalMove(new Vector3(hambericles.transform.localPosition.x,-0.42f,hambericles.transform.localPosition.z), 0.2f, false);
-			GameObject hambericles2 = GameObject.Find("Lights001");
-			hambericles2.transform.DOLocalMove(new Vector3(hambericles2.transform.localPosition.x,2.3f,hambericles2.transform.localPosition.z), 0.2f, false);
+			GameObject Tataki01 = GameObject.Find("Tataki01");
+			Tataki01.transform.DOLocalMove(new Vector3(Tataki01.transform.localPosition.x,-0.42f,Tataki01.transform.localPosition.z), 0.2f, false);
+			GameObject Lights001 = GameObject.Find("Lights001");
+			Lights001.transform.DOLocalMove(new Vector3(Lights001.transform.localPosition.x,2.3f,Lights001.transform.localPosition.z), 0.2f, false);
 			Tatakihan();
 		}else{PHassya();}
 	}
@@ -195,8 +195,8 @@ public class Stage26 : MonoBehaviour {
 			GameObject.Find("SoundManegers").SendMessage("SE_008");
 
 			GameObject.Find("Tataki02").GetComponent<BoxCollider>().enabled=false;
-			GameObject hambericles = GameObject.Find("Tataki02");
-			hambericles.transform.DOLocalMove(new Vector3(hambericles.transform.localPosition.x,-0.42f,hambericles.transform.localPosition.z), 0.2f, false);
+			GameObject Tataki02 = GameObject.Find("Tataki02");
+			Tataki02.transform.DOLocalMove(new Vector3(Tataki02.transform.localPosition.x,-0.42f,Tataki02.transform.localPosition.z), 0.2f, false);
 			Tatakihan();
 		}else{PHassya();}
 	}
@@ -208,10 +208,10 @@ public class Stage26 : MonoBehaviour {
 			GameObject.Find("SoundManegers").SendMessage("SE_008");
 			
 			GameObject.Find("Tataki03").GetComponent<BoxCollider>().enabled=false;
-			GameObject hambericles = GameObject.Find("Tataki03");
-			hambericles.transform.DOLocalMove(new Vector3(hambericles.transform.localPosition.x,-0.42f,hambericles.transform.localPosition.z), 0.2f, false);
-			GameObject hambericles2 = GameObject.Find("Lights003");
-			hambericles2.transform.DOLocalMove(new Vector3(hambericles2.transform.localPosition.x,3.1f,hambericles2.transform.localPosition.z), 0.2f, false);
+			GameObject Tataki03 = GameObject.Find("Tataki03");
+			Tataki03.transform.DOLocalMove(new Vector3(Tataki03.transform.localPosition.x,-0.42f,Tataki03.transform.localPosition.z), 0.2f, false);
+			GameObject Lights003 = GameObject.Find("Lights003");
+			Lights003.transform.DOLocalMove(new Vector3(Lights003.transform.localPosition.x,3.1f,Lights003.transform.localPosition.z), 0.2f, false);
 			Tatakihan();
 		}else{PHassya();}
 	}
@@ -223,10 +223,10 @@ public class Stage26 : MonoBehaviour {
 			GameObject.Find("SoundManegers").SendMessage("SE_008");
 			
 			GameObject.Find("Tataki04").GetComponent<BoxCollider>().enabled=false;
-			GameObject hambericles = GameObject.Find("Tataki04");
-			hambericles.transform.DOLocalMove(new Vector3(hambericles.transform.localPosition.x,-0.42f,hambericles.transform.localPosition.z), 0.2f, false);
-			GameObject hambericles2 = GameObject.Find("Lights004");
-			hambericles2.transform.DOLocalMove(new Vector3(hambericles2.transform.localPosition.x,2.7f,hambericles2.transform.localPosition.z), 0.2f, false);
+			GameObject Tataki04 = GameObject.Find("Tataki04");
+			Tataki04.transform.DOLocalMove(new Vector3(Tataki04.transform.localPosition.x,-0.42f,Tataki04.transform.localPosition.z), 0.2f, false);
+			GameObject Lights004 = GameObject.Find("Lights004");
+			Lights004.transform.DOLocalMove(new Vector3(Lights004.transform.localPosition.x,2.7f,Lights004.transform.localPosition.z), 0.2f, false);
 			Tatakihan();
 		}else{PHassya();}
 	}
@@ -243,9 +243,9 @@ public class Stage26 : MonoBehaviour {
 		
 		GameObject.Find("SoundManegers").SendMessage("SE_001");
 
-		GameObject hambericles = GameObject.Find("MainCamera");
-		hambericles.transform.DOLocalMove(new Vector3(0, 1.8f, -2.4f), 0.5f, false);
-		hambericles.transform.DORotate(new Vector3(45, 0, 0), 0.5f, RotateMode.Fast);
+		GameObject MainCamera = GameObject.Find("MainCamera");
+		MainCamera.transform.DOLocalMove(new Vector3(0, 1.8f, -2.4f), 0.5f, false);
+		MainCamera.transform.DORotate(new Vector3(45, 0, 0), 0.5f, RotateMode.Fast);
 		Invoke ("YajiActive", 0.3f);
 	}
 	void YajiActive () {

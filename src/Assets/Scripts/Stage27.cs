@@ -22,8 +22,8 @@ public class Stage27 : MonoBehaviour {
 	void Start () {
 		Physics.gravity = new Vector3 (0f, -9.81f, 0f);	
 		
-		int m_Str = PlayerPrefs.GetInt("Stages"); 
-		if(m_Str<27){PlayerPrefs.SetInt("Stages",27);}
+		int Stages = PlayerPrefs.GetInt("Stages"); 
+		if(Stages<27){PlayerPrefs.SetInt("Stages",27);}
 	}
 	
 	void Update () {
@@ -35,21 +35,21 @@ public class Stage27 : MonoBehaviour {
 
 		if(!DoorOpenFlug && senflug && senflug2){
 		
-			GameObject hanse = GameObject.Find("Dooor03");
+			GameObject Dooor03 = GameObject.Find("Dooor03");
 			
-			if(hanse.transform.localPosition.y <= 0.01f && !UnRockFlug){
+			if(Dooor03.transform.localPosition.y <= 0.01f && !UnRockFlug){
 
 				GameObject.Find("SoundManegers").SendMessage("SE_004");
 
-				GameObject tenhijyou = GameObject.Find("signal01");
-				tenhijyou.GetComponent<Renderer>().material.color = new Color (0.2f,0.4f,0,1f);
+				GameObject signal01 = GameObject.Find("signal01");
+				signal01.GetComponent<Renderer>().material.color = new Color (0.2f,0.4f,0,1f);
 				
 				UnRockFlug=true;
 				              
-			}else if(hanse.transform.localPosition.y >= 0.02f && UnRockFlug){
+			}else if(Dooor03.transform.localPosition.y >= 0.02f && UnRockFlug){
 
-				GameObject tenhijyou = GameObject.Find("signal01");
-				tenhijyou.GetComponent<Renderer>().material.color = new Color (0.8f,0,0,1f);
+				GameObject signal01 = GameObject.Find("signal01");
+				signal01.GetComponent<Renderer>().material.color = new Color (0.8f,0,0,1f);
 				
 				UnRockFlug=false;
 				              
@@ -60,8 +60,8 @@ public class Stage27 : MonoBehaviour {
 
 	void ClearFlug() {
 		
-		GameObject hambericles = GameObject.Find("DoorRotate");
-		if(hambericles.transform.localEulerAngles.y >100f){
+		GameObject DoorRotate = GameObject.Find("DoorRotate");
+		if(DoorRotate.transform.localEulerAngles.y >100f){
 			GameObject.Find("UIEventHandler").SendMessage("StageClear","LoadStage28");
 		}
 	}
@@ -77,8 +77,8 @@ public class Stage27 : MonoBehaviour {
 				
 				GameObject.Find("SoundManegers").SendMessage("SE_004");
 				
-				GameObject hambericles2 = GameObject.Find("DoorRotate");
-				hambericles2.transform.DORotate (new Vector3(0, 110, 0), 0.3f, RotateMode.Fast);
+				GameObject DoorRotate = GameObject.Find("DoorRotate");
+				DoorRotate.transform.DORotate (new Vector3(0, 110, 0), 0.3f, RotateMode.Fast);
 			}
 		}else{
 
@@ -110,8 +110,8 @@ public class Stage27 : MonoBehaviour {
 		
 		if(sensourhen==5){
 			
-			GameObject tenhijyou = GameObject.Find("signal02");
-			tenhijyou.GetComponent<Renderer>().material.color = new Color (0.2f,0.4f,0,1f);
+			GameObject signal02 = GameObject.Find("signal02");
+			signal02.GetComponent<Renderer>().material.color = new Color (0.2f,0.4f,0,1f);
 			
 			GameObject.Find("Dooor03").SendMessage("Nejihazuahi");
 
@@ -126,8 +126,8 @@ public class Stage27 : MonoBehaviour {
 
 		GameObject.Find("SoundManegers").SendMessage("SE_006");
 
-		GameObject hambericles = GameObject.Find("Slideboxs01");
-		hambericles.transform.DOLocalMove(new Vector3(hambericles.transform.localPosition.x+0.1f,hambericles.transform.localPosition.y,1), 0.1f, false);
+		GameObject Slideboxs01 = GameObject.Find("Slideboxs01");
+		Slideboxs01.transform.DOLocalMove(new Vector3(Slideboxs01.transform.localPosition.x+0.1f,Slideboxs01.transform.localPosition.y,1), 0.1f, false);
 	}
 	void Slideboxs02() {
 
@@ -135,8 +135,8 @@ public class Stage27 : MonoBehaviour {
 
 		GameObject.Find("SoundManegers").SendMessage("SE_006");
 
-		GameObject hambericles = GameObject.Find("Slideboxs02");
-		hambericles.transform.DOLocalMove(new Vector3(hambericles.transform.localPosition.x+0.1f,hambericles.transform.localPosition.y,-1), 0.1f, false);
+		GameObject Slideboxs02 = GameObject.Find("Slideboxs02");
+		Slideboxs02.transform.DOLocalMove(new Vector3(Slideboxs02.transform.localPosition.x+0.1f,Slideboxs02.transform.localPosition.y,-1), 0.1f, false);
 	}
 
 	void Slideboxs03() {
@@ -145,8 +145,8 @@ public class Stage27 : MonoBehaviour {
 
 		GameObject.Find("SoundManegers").SendMessage("SE_006");
 		
-		GameObject hambericles = GameObject.Find("Slideboxs03");
-		hambericles.transform.DOLocalMove(new Vector3(hambericles.transform.localPosition.x-0.1f,hambericles.transform.localPosition.y,1), 0.1f, false);
+		GameObject Slideboxs03 = GameObject.Find("Slideboxs03");
+		Slideboxs03.transform.DOLocalMove(new Vector3(Slideboxs03.transform.localPosition.x-0.1f,Slideboxs03.transform.localPosition.y,1), 0.1f, false);
 	}
 	
 	void Slideboxs04() {
@@ -155,8 +155,8 @@ public class Stage27 : MonoBehaviour {
 
 		GameObject.Find("SoundManegers").SendMessage("SE_006");
 		
-		GameObject hambericles = GameObject.Find("Slideboxs04");
-		hambericles.transform.DOLocalMove(new Vector3(hambericles.transform.localPosition.x-0.1f,hambericles.transform.localPosition.y,-1), 0.1f, false);
+		GameObject Slideboxs04 = GameObject.Find("Slideboxs04");
+		Slideboxs04.transform.DOLocalMove(new Vector3(Slideboxs04.transform.localPosition.x-0.1f,Slideboxs04.transform.localPosition.y,-1), 0.1f, false);
 	}
 
 	void Kabeblocker01 () {PHassya();}

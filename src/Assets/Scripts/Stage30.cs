@@ -201,12 +201,12 @@ public class Stage30 : MonoBehaviour {
 	}
 
 	void BtnHanteiChi1(){
-		GameObject LihgtsObj = GameObject.Find ("LightsMove");
-		LihgtsObj.transform.DOLocalMove (new Vector3(LihgtsObj.transform.localPosition.x, 3.5f, LihgtsObj.transform.localPosition.z), 0.5f);
+		GameObject LightsObj = GameObject.Find ("LightsMove");
+		LightsObj.transform.DOLocalMove (new Vector3(LightsObj.transform.localPosition.x, 3.5f, LightsObj.transform.localPosition.z), 0.5f);
 
-		GameObject Shpere01Obj = GameObject.Find ("Sphere01");
-		Shpere01Obj.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
-		Shpere01Obj.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezePositionZ;
+		GameObject Sphere01Obj = GameObject.Find ("Sphere01");
+		Sphere01Obj.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
+		Sphere01Obj.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezePositionZ;
 
 		Invoke ("BtnHanteiChi2", 0.2f);
 	}

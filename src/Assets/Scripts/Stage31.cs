@@ -74,8 +74,8 @@ public class Stage31 : MonoBehaviour {
 		if (DoorObj.transform.localPosition.y > 0.5f) {
 			GameObject.Find("SoundManegers").SendMessage("SE_010");
 			btncdr01 ();
-			GameObject btn01 = GameObject.Find ("btnfb002");
-			btn01.transform.DOLocalMove (new Vector3(btn01.transform.localPosition.x, -0.07f, btn01.transform.localPosition.z), 0.05f);
+			GameObject btn02 = GameObject.Find ("btnfb002");
+			btn02.transform.DOLocalMove (new Vector3(btn02.transform.localPosition.x, -0.07f, btn02.transform.localPosition.z), 0.05f);
 
 			if (doorichi == 8 || doorichi == 18 || doorichi == 28 || doorichi == 37) {
 
@@ -89,8 +89,8 @@ public class Stage31 : MonoBehaviour {
 	}
 	void Toub02Chi(){
 		btncdr02 ();
-		GameObject btn01 = GameObject.Find ("btnfb002");
-		btn01.transform.DOLocalMove (new Vector3(btn01.transform.localPosition.x, 0, btn01.transform.localPosition.z), 0.05f);
+		GameObject btn02 = GameObject.Find ("btnfb002");
+		btn02.transform.DOLocalMove (new Vector3(btn02.transform.localPosition.x, 0, btn02.transform.localPosition.z), 0.05f);
 	}
 
 	void Toub03(){
@@ -98,8 +98,8 @@ public class Stage31 : MonoBehaviour {
 		if (DoorObj.transform.localPosition.y > 0.5f) {
 			GameObject.Find("SoundManegers").SendMessage("SE_010");
 			btncdr01 ();
-			GameObject btn01 = GameObject.Find ("btnfb003");
-			btn01.transform.DOLocalMove (new Vector3(btn01.transform.localPosition.x, -0.07f, btn01.transform.localPosition.z), 0.05f);
+			GameObject btn03 = GameObject.Find ("btnfb003");
+			btn03.transform.DOLocalMove (new Vector3(btn03.transform.localPosition.x, -0.07f, btn03.transform.localPosition.z), 0.05f);
 
 			if(doorichi == 1 || doorichi == 11 || doorichi == 21 || doorichi == 37){
 
@@ -113,8 +113,8 @@ public class Stage31 : MonoBehaviour {
 	}
 	void Toub03Chi(){
 		btncdr02 ();
-		GameObject btn01 = GameObject.Find ("btnfb003");
-		btn01.transform.DOLocalMove (new Vector3(btn01.transform.localPosition.x, 0, btn01.transform.localPosition.z), 0.05f);
+		GameObject btn03 = GameObject.Find ("btnfb003");
+		btn03.transform.DOLocalMove (new Vector3(btn03.transform.localPosition.x, 0, btn03.transform.localPosition.z), 0.05f);
 	}
 
 	void Toub04(){
@@ -122,8 +122,8 @@ public class Stage31 : MonoBehaviour {
 		if (DoorObj.transform.localPosition.y > 0.4f) {
 			GameObject.Find("SoundManegers").SendMessage("SE_010");
 			btncdr01 ();
-			GameObject btn01 = GameObject.Find ("btnfb004");
-			btn01.transform.DOLocalMove (new Vector3(btn01.transform.localPosition.x, -0.07f, btn01.transform.localPosition.z), 0.05f);
+			GameObject btn04 = GameObject.Find ("btnfb004");
+			btn04.transform.DOLocalMove (new Vector3(btn04.transform.localPosition.x, -0.07f, btn04.transform.localPosition.z), 0.05f);
 			if (doorichi >= 11) {
 				doorichi = doorichi - 10;
 				GameObject DoorRotate = GameObject.Find ("DoorRotate");
@@ -134,8 +134,8 @@ public class Stage31 : MonoBehaviour {
 	}
 	void Toub04Chi(){
 		btncdr02 ();
-		GameObject btn01 = GameObject.Find ("btnfb004");
-		btn01.transform.DOLocalMove (new Vector3(btn01.transform.localPosition.x, 0, btn01.transform.localPosition.z), 0.05f);
+		GameObject btn04 = GameObject.Find ("btnfb004");
+		btn04.transform.DOLocalMove (new Vector3(btn04.transform.localPosition.x, 0, btn04.transform.localPosition.z), 0.05f);
 	}
 
 	void btncdr01(){

@@ -110,34 +110,34 @@ public class Stage32 : MonoBehaviour {
 
 	void btn02 () {
 		GameObject.Find("SoundManegers").SendMessage("SE_010");
-	 	GameObject Gabtn01 = GameObject.Find("btn02");
+	 	GameObject Gabtn02 = GameObject.Find("btn02");
 		btnhen02 ++;
 		if( btnhen02 == 7){
 			btnhen02 = 1;
 		}
 		switch( btnhen02 ) {
 			case 1 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(0.8f, 0.8f, 0.8f, 1);
+				Gabtn02.GetComponent<Renderer>().material.color = new Color(0.8f, 0.8f, 0.8f, 1);
 			break ;
 
 			case 2 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(0.9f, 0f, 0f, 1);
+				Gabtn02.GetComponent<Renderer>().material.color = new Color(0.9f, 0f, 0f, 1);
 			break ;
 
 			case 3 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(0f, 0.4f, 0.9f, 1);
+				Gabtn02.GetComponent<Renderer>().material.color = new Color(0f, 0.4f, 0.9f, 1);
 			break ;
 
 			case 4 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(0f, 0.6f, 0f, 1);
+				Gabtn02.GetComponent<Renderer>().material.color = new Color(0f, 0.6f, 0f, 1);
 			break ;
 
 			case 5 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(1f, 0.7f, 0.1f,1);
+				Gabtn02.GetComponent<Renderer>().material.color = new Color(1f, 0.7f, 0.1f,1);
 			break ;
 
 			case 6 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(0.13f, 0.13f, 0.13f, 1);
+				Gabtn02.GetComponent<Renderer>().material.color = new Color(0.13f, 0.13f, 0.13f, 1);
 			break ;
 
 			default :
@@ -148,34 +148,34 @@ public class Stage32 : MonoBehaviour {
 
 	void btn03 () {
 		GameObject.Find("SoundManegers").SendMessage("SE_010");
-	 	GameObject Gabtn01 = GameObject.Find("btn03");
+	 	GameObject Gabtn03 = GameObject.Find("btn03");
 		btnhen03 ++;
 		if( btnhen03 == 7){
 			btnhen03 = 1;
 		}
 		switch( btnhen03 ) {
 			case 1 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(0.8f, 0.8f, 0.8f, 1);
+				Gabtn03.GetComponent<Renderer>().material.color = new Color(0.8f, 0.8f, 0.8f, 1);
 			break ;
 
 			case 2 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(0.9f, 0f, 0f, 1);
+				Gabtn03.GetComponent<Renderer>().material.color = new Color(0.9f, 0f, 0f, 1);
 			break ;
 
 			case 3 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(0f, 0.4f, 0.9f, 1);
+				Gabtn03.GetComponent<Renderer>().material.color = new Color(0f, 0.4f, 0.9f, 1);
 			break ;
 
 			case 4 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(0f, 0.6f, 0f, 1);
+				Gabtn03.GetComponent<Renderer>().material.color = new Color(0f, 0.6f, 0f, 1);
 			break ;
 
 			case 5 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(1f, 0.7f, 0.1f,1);
+				Gabtn03.GetComponent<Renderer>().material.color = new Color(1f, 0.7f, 0.1f,1);
 			break ;
 
 			case 6 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(0.13f, 0.13f, 0.13f, 1);
+				Gabtn03.GetComponent<Renderer>().material.color = new Color(0.13f, 0.13f, 0.13f, 1);
 			break ;
 
 			default :
@@ -186,34 +186,34 @@ public class Stage32 : MonoBehaviour {
 
 	void btn04 () {
 		GameObject.Find("SoundManegers").SendMessage("SE_010");
-	 	GameObject Gabtn01 = GameObject.Find("btn04");
+	 	GameObject Gabtn04 = GameObject.Find("btn04");
 		btnhen04 ++;
 		if( btnhen04 == 7){
 			btnhen04 = 1;
 		}
 		switch( btnhen04 ) {
 			case 1 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(0.8f, 0.8f, 0.8f, 1);
+				Gabtn04.GetComponent<Renderer>().material.color = new Color(0.8f, 0.8f, 0.8f, 1);
 			break ;
 
 			case 2 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(0.9f, 0f, 0f, 1);
+				Gabtn04.GetComponent<Renderer>().material.color = new Color(0.9f, 0f, 0f, 1);
 			break ;
 
 			case 3 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(0f, 0.4f, 0.9f, 1);
+				Gabtn04.GetComponent<Renderer>().material.color = new Color(0f, 0.4f, 0.9f, 1);
 			break ;
 
 			case 4 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(0f, 0.6f, 0f, 1);
+				Gabtn04.GetComponent<Renderer>().material.color = new Color(0f, 0.6f, 0f, 1);
 			break ;
 
 			case 5 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(1f, 0.7f, 0.1f,1);
+				Gabtn04.GetComponent<Renderer>().material.color = new Color(1f, 0.7f, 0.1f,1);
 			break ;
 
 			case 6 :
-				Gabtn01.GetComponent<Renderer>().material.color = new Color(0.13f, 0.13f, 0.13f, 1);
+				Gabtn04.GetComponent<Renderer>().material.color = new Color(0.13f, 0.13f, 0.13f, 1);
 			break ;
 
 			default :
@@ -229,8 +229,8 @@ public class Stage32 : MonoBehaviour {
 		 	Gasignal01.GetComponent<Renderer>().material.color = new Color(0.2f, 0.4f, 0f, 1);
 			UnRockFlug = true;
 		}else{
-			GameObject GaDoorkey = GameObject.Find("signal01");
-		 	GaDoorkey.GetComponent<Renderer>().material.color = new Color(0.8f, 0f, 0f, 1);
+			GameObject Gasignal01 = GameObject.Find("signal01");
+		 	Gasignal01.GetComponent<Renderer>().material.color = new Color(0.8f, 0f, 0f, 1);
 			UnRockFlug = false;
 		}
 	}

@@ -78,10 +78,10 @@ public class Stage33 : MonoBehaviour
 	//Toub06
 	void Toub06(){
 		GameObject.Find("SoundManegers").SendMessage("SE_006");
-		GameObject Ochitake01=GameObject.Find("Ochitake02");
-		Ochitake01.GetComponent<Rigidbody>().constraints=RigidbodyConstraints.None;
-		Ochitake01.GetComponent<Rigidbody>().AddForce(-1,0,-1,ForceMode.Impulse);
-		Ochitake01.GetComponent<Rigidbody>().AddTorque(2,2,-2,ForceMode.Impulse);
+		GameObject Ochitake02=GameObject.Find("Ochitake02");
+		Ochitake02.GetComponent<Rigidbody>().constraints=RigidbodyConstraints.None;
+		Ochitake02.GetComponent<Rigidbody>().AddForce(-1,0,-1,ForceMode.Impulse);
+		Ochitake02.GetComponent<Rigidbody>().AddTorque(2,2,-2,ForceMode.Impulse);
 		Destroy(GameObject.Find("Toub06"));
 		Invoke("Ochitake01Chi",0.7f);
 	}
@@ -333,23 +333,23 @@ public class Stage33 : MonoBehaviour
 //トウブクリック↓
 void Toub01(){
 		GameObject.Find("SoundManegers").SendMessage("SE_001");
-		GameObject Uka=GameObject.Find("MainCamera");
-		Uka.transform.DOLocalMove(new Vector3(1.0f,1.3f,-3.28f), 0.5f, false);
-		Uka.transform.DORotate(new Vector3(0,-38,0) , 0.5f , RotateMode.Fast);
+		GameObject MainCamera=GameObject.Find("MainCamera");
+		MainCamera.transform.DOLocalMove(new Vector3(1.0f,1.3f,-3.28f), 0.5f, false);
+		MainCamera.transform.DORotate(new Vector3(0,-38,0) , 0.5f , RotateMode.Fast);
 		Invoke("YajiActive",0.3f);
 }
 void Toub02(){
 		GameObject.Find("SoundManegers").SendMessage("SE_001");
-		GameObject Uka=GameObject.Find("MainCamera");
-		Uka.transform.DOLocalMove(new Vector3(-1f,1.3f,-3f), 0.5f, false);
-		Uka.transform.DORotate(new Vector3(0,43,0) , 0.5f , RotateMode.Fast);
+		GameObject MainCamera=GameObject.Find("MainCamera");
+		MainCamera.transform.DOLocalMove(new Vector3(-1f,1.3f,-3f), 0.5f, false);
+		MainCamera.transform.DORotate(new Vector3(0,43,0) , 0.5f , RotateMode.Fast);
 		Invoke("YajiActive",0.3f);
 }
 void Toub07(){
 		GameObject.Find("SoundManegers").SendMessage("SE_001");
-		GameObject Uka=GameObject.Find("MainCamera");
-		Uka.transform.DOLocalMove(new Vector3(0.0f,1.8f,-3.9f), 0.5f, false);
-		Uka.transform.DORotate(new Vector3(45,0,0) , 0.5f , RotateMode.Fast);
+		GameObject MainCamera=GameObject.Find("MainCamera");
+		MainCamera.transform.DOLocalMove(new Vector3(0.0f,1.8f,-3.9f), 0.5f, false);
+		MainCamera.transform.DORotate(new Vector3(45,0,0) , 0.5f , RotateMode.Fast);
 		Invoke("YajiActive",0.3f);
 }
 void YajiActive(){

@@ -11,8 +11,8 @@ public class Stage34 : MonoBehaviour {
 	
 	void Start () {
 		Physics.gravity = new Vector3 (0, -9.81f, 0);
-		int score = PlayerPrefs.GetInt("Stages");	
-		if(score<34){PlayerPrefs.SetInt("Stages", 34);}
+		int Stages = PlayerPrefs.GetInt("Stages");	
+		if(Stages<34){PlayerPrefs.SetInt("Stages", 34);}
 	}
 	
 	void Update () {

@@ -14,8 +14,8 @@ public class Stage35: MonoBehaviour {
 	
 	void Start () {
 		Physics.gravity = new Vector3 (0, -9.81f, 0);
-		int score = PlayerPrefs.GetInt("Stages");	
-		if(score<35){PlayerPrefs.SetInt("Stages", 35);}	
+		int Stages = PlayerPrefs.GetInt("Stages");	
+		if(Stages<35){PlayerPrefs.SetInt("Stages", 35);}	
 	}
 	
 	void Update () {

@@ -24,9 +24,9 @@ public class Stage37 : MonoBehaviour {
 
     void ClearFlug()
     {
-        GameObject Rakuda = GameObject.Find("DoorRotate");
+        GameObject DoorRotate = GameObject.Find("DoorRotate");
 
-        if (Rakuda.transform.localEulerAngles.y > 100)
+        if (DoorRotate.transform.localEulerAngles.y > 100)
         {
         
             GameObject.Find("UIEventHandler").SendMessage("StageClear", "LoadStage38");

@@ -48,8 +48,8 @@ public class Stage39 : MonoBehaviour {
 	//==============================================================
 	//クリア判定
 	void ClearFlug () {
-		GameObject Vibration = GameObject.Find("DoorRotate");                  //オブジェクト実態取得
-		if(Vibration.transform.localEulerAngles.y > 100f){
+		GameObject DoorRotate = GameObject.Find("DoorRotate");                  //オブジェクト実態取得
+		if(DoorRotate.transform.localEulerAngles.y > 100f){
 			GameObject.Find("UIEventHandler").SendMessage("StageClear","LoadStage40");  //ステージクリア処理を呼ぶ
 		}
 	}
@@ -65,14 +65,14 @@ public class Stage39 : MonoBehaviour {
 				GameObject doorRota = GameObject.Find("DoorRotate");         //オブジェクトの実体取得
 				doorRota.transform.DORotate(new Vector3(0f, 110f, 0f), 0.3f, RotateMode.Fast);     //回転
 
-				GameObject BoxCollider = GameObject.Find("btn01");           //オブジェクトの実体取得
-				BoxCollider.GetComponent<BoxCollider>().enabled = false;     //コリジョン関連
-				GameObject BoxCollider2 = GameObject.Find("btn02");          //オブジェクトの実体取得
-				BoxCollider2.GetComponent<BoxCollider>().enabled = false;     //コリジョン関連
-				GameObject BoxCollider3 = GameObject.Find("btn03");          //オブジェクトの実体取得
-				BoxCollider3.GetComponent<BoxCollider>().enabled = false;     //コリジョン関連
-				GameObject BoxCollider4 = GameObject.Find("btn04");          //オブジェクトの実体取得
-				BoxCollider4.GetComponent<BoxCollider>().enabled = false;     //コリジョン関連
+				GameObject btn01 = GameObject.Find("btn01");           //オブジェクトの実体取得
+				btn01.GetComponent<BoxCollider>().enabled = false;     //コリジョン関連
+				GameObject btn02 = GameObject.Find("btn02");          //オブジェクトの実体取得
+				btn02.GetComponent<BoxCollider>().enabled = false;     //コリジョン関連
+				GameObject btn03 = GameObject.Find("btn03");          //オブジェクトの実体取得
+				btn03.GetComponent<BoxCollider>().enabled = false;     //コリジョン関連
+				GameObject btn04 = GameObject.Find("btn04");          //オブジェクトの実体取得
+				btn04.GetComponent<BoxCollider>().enabled = false;     //コリジョン関連
 			}
 
 		}else{
@@ -86,10 +86,9 @@ public class Stage39 : MonoBehaviour {
 		if( kbtnhen01 != true ){
 			kbtnhen01 = true;
 			GameObject.Find("SoundManegers").SendMessage("SE_004");           //音声再生
-			GameObject Renderer;
-			Renderer = GameObject.Find("Kbtn01");      //キーボタンの実体を取得
+			GameObject Kbtn01 = GameObject.Find("Kbtn01");      //キーボタンの実体を取得
 
-			Renderer .transform.DOLocalMove(new Vector3(0.020f,-0.020f,(Renderer.transform.localPosition.z)),0.1f,false);     //移動
+			Kbtn01 .transform.DOLocalMove(new Vector3(0.020f,-0.020f,(Kbtn01.transform.localPosition.z)),0.1f,false);     //移動
 
 			KbtnHantei ();                                                    //押した状態判定
 		}
@@ -101,10 +100,9 @@ public class Stage39 : MonoBehaviour {
 		if( kbtnhen02 != true ){
 			kbtnhen02 = true;
 			GameObject.Find("SoundManegers").SendMessage("SE_004");           //音声再生
-			GameObject Renderer;
-			Renderer = GameObject.Find("Kbtn02");      //キーボタンの実体を取得
+			GameObject Kbtn02 = GameObject.Find("Kbtn02");      //キーボタンの実体を取得
 
-			Renderer .transform.DOLocalMove(new Vector3(0.020f, 0.020f,(Renderer.transform.localPosition.z)),0.1f,false);     //移動
+			Kbtn02 .transform.DOLocalMove(new Vector3(0.020f, 0.020f,(Kbtn02.transform.localPosition.z)),0.1f,false);     //移動
 
 			KbtnHantei ();                                                    //押した状態判定
 			}
@@ -116,10 +114,9 @@ public class Stage39 : MonoBehaviour {
 		if( kbtnhen03 != true ){
 			kbtnhen03 = true;
 			GameObject.Find("SoundManegers").SendMessage("SE_004");           //音声再生
-			GameObject Renderer;
-			Renderer = GameObject.Find("Kbtn03");      //キーボタンの実体を取得
+			GameObject Kbtn03 = GameObject.Find("Kbtn03");      //キーボタンの実体を取得
 
-			Renderer .transform.DOLocalMove(new Vector3(-0.020f, 0.020f,(Renderer.transform.localPosition.z)),0.1f,false);     //移動
+			Kbtn03 .transform.DOLocalMove(new Vector3(-0.020f, 0.020f,(Kbtn03.transform.localPosition.z)),0.1f,false);     //移動
 
 			KbtnHantei ();                                                    //押した状態判定
 		}
@@ -131,10 +128,9 @@ public class Stage39 : MonoBehaviour {
 		if( kbtnhen04 != true ){
 			kbtnhen04 = true;
 			GameObject.Find("SoundManegers").SendMessage("SE_004");           //音声再生
-			GameObject Renderer;
-			Renderer = GameObject.Find("Kbtn04");      //キーボタンの実体を取得
+			GameObject Kbtn04 = GameObject.Find("Kbtn04");      //キーボタンの実体を取得
 
-			Renderer .transform.DOLocalMove(new Vector3(-0.020f, -0.020f,(Renderer.transform.localPosition.z)),0.1f,false);     //移動
+			Kbtn04 .transform.DOLocalMove(new Vector3(-0.020f, -0.020f,(Kbtn04.transform.localPosition.z)),0.1f,false);     //移動
 
 			KbtnHantei ();                                                    //押した状態判定
 		}
@@ -165,12 +161,12 @@ public class Stage39 : MonoBehaviour {
 			btnhen01 = 45;                           //45を代入
 		}
 
-		GameObject OBFROM = GameObject.Find("btnRO");                                      //オブジェクトの実体取得
-		OBFROM.transform.localPosition = new Vector3(-1.2f,2.5f,OBFROM.transform.position.z);               //位置決め
+		GameObject btnRO = GameObject.Find("btnRO");                                      //オブジェクトの実体取得
+		btnRO.transform.localPosition = new Vector3(-1.2f,2.5f,btnRO.transform.position.z);               //位置決め
 		GameObject OBKaiten = GameObject.Find("Kaitentai01");                               //オブジェクトの実体取得
 		OBKaiten.transform.DOLocalRotate (new Vector3 (0F, 180F, btnhen01), 0.15f,RotateMode.FastBeyond360);     //回転
-		GameObject BoxCollider = GameObject.Find("btn01");                                 //オブジェクトの実体取得
-		BoxCollider.GetComponent<BoxCollider>().enabled = false;                           //コリジョン関連
+		GameObject btn01 = GameObject.Find("btn01");                                 //オブジェクトの実体取得
+		btn01.GetComponent<BoxCollider>().enabled = false;                           //コリジョン関連
 
 		KaitenbtnHantei ();                                                //回転ボタン判定
 		Invoke("WBoxColliderTrue",0.13f);
@@ -184,12 +180,12 @@ void btn02 () {
 		btnhen02 = 45;                            //45を代入
 	}
 
-	GameObject OBFROM = GameObject.Find("btnRO");                                         //オブジェクトの実体取得
-	OBFROM.transform.localPosition = new Vector3(-1.2f,0.48f,OBFROM.transform.position.z);                //位置決め
+	GameObject btnRO = GameObject.Find("btnRO");                                         //オブジェクトの実体取得
+	btnRO.transform.localPosition = new Vector3(-1.2f,0.48f,btnRO.transform.position.z);                //位置決め
 	GameObject OBKaiten = GameObject.Find("Kaitentai02");                                  //オブジェクトの実体取得
 	OBKaiten.transform.DOLocalRotate (new Vector3 (0F, 180F, btnhen02), 0.15f,RotateMode.FastBeyond360);     //回転
-	GameObject BoxCollider = GameObject.Find("btn02");                                    //オブジェクトの実体取得
-	BoxCollider.GetComponent<BoxCollider>().enabled = false;                              //コリジョン関連
+	GameObject btn02 = GameObject.Find("btn02");                                    //オブジェクトの実体取得
+	btn02.GetComponent<BoxCollider>().enabled = false;                              //コリジョン関連
 
 	KaitenbtnHantei ();                                                  //回転ボタン判定
 	Invoke("WBoxColliderTrue",0.13f);
@@ -203,12 +199,12 @@ void btn03 () {
 		btnhen03 = 45;                            //45を代入
 	}
 
-	GameObject OBFROM = GameObject.Find("btnRO");                                         //オブジェクトの実体取得
-	OBFROM.transform.localPosition = new Vector3(1.2f,2.5f,OBFROM.transform.position.z);                 //位置決め
+	GameObject btnRO = GameObject.Find("btnRO");                                         //オブジェクトの実体取得
+	btnRO.transform.localPosition = new Vector3(1.2f,2.5f,btnRO.transform.position.z);                 //位置決め
 	GameObject OBKaiten = GameObject.Find("Kaitentai03");                                //オブジェクトの実体取得
 	OBKaiten.transform.DOLocalRotate (new Vector3 (0F, 180F, btnhen03), 0.15f,RotateMode.FastBeyond360);     //回転
-	GameObject BoxCollider = GameObject.Find("btn03");                                    //オブジェクトの実体取得
-	BoxCollider.GetComponent<BoxCollider>().enabled = false;                              //コリジョン関連
+	GameObject btn03 = GameObject.Find("btn03");                                    //オブジェクトの実体取得
+	btn03.GetComponent<BoxCollider>().enabled = false;                              //コリジョン関連
 
 	KaitenbtnHantei ();                                                   //回転ボタン判定
 	Invoke("WBoxColliderTrue",0.13f);
@@ -222,12 +218,12 @@ void btn04 () {
 		btnhen04 = 45;                            //45を代入
 	}
 
-	GameObject OBFROM = GameObject.Find("btnRO");                                       //オブジェクトの実体取得
-	OBFROM.transform.localPosition = new Vector3(1.2f,0.48f,OBFROM.transform.position.z);                     //位置決め
+	GameObject btnRO = GameObject.Find("btnRO");                                       //オブジェクトの実体取得
+	btnRO.transform.localPosition = new Vector3(1.2f,0.48f,btnRO.transform.position.z);                     //位置決め
 	GameObject OBKaiten = GameObject.Find("Kaitentai04");                              //オブジェクトの実体取得
 	OBKaiten.transform.DOLocalRotate (new Vector3 (0F, 180F, btnhen04), 0.15f,RotateMode.FastBeyond360);     //回転
-	GameObject BoxCollider = GameObject.Find("btn04");                                   //オブジェクトの実体取得
-	BoxCollider.GetComponent<BoxCollider>().enabled = false;                             //コリジョン関連
+	GameObject btn04 = GameObject.Find("btn04");                                   //オブジェクトの実体取得
+	btn04.GetComponent<BoxCollider>().enabled = false;                             //コリジョン関連
 
 	KaitenbtnHantei ();                                                 //回転ボタン判定
 	Invoke("WBoxColliderTrue",0.13f);
@@ -237,18 +233,18 @@ void btn04 () {
 	//ボタンコリジョンON
 	void WBoxColliderTrue () {
 
-		GameObject OBFROM = GameObject.Find("btnRO");                                       //オブジェクトの実体取得
-		OBFROM.transform.localPosition = new Vector3(0f,-10f,OBFROM.transform.position.z);                     //位置決め
+		GameObject btnRO = GameObject.Find("btnRO");                                       //オブジェクトの実体取得
+		btnRO.transform.localPosition = new Vector3(0f,-10f,btnRO.transform.position.z);                     //位置決め
 
 		if( DoorOpenFlug != true ){
-			GameObject BoxCollider = GameObject.Find("btn01");                                  //オブジェクトの実体取得
-			BoxCollider.GetComponent<BoxCollider>().enabled = true;                             //コリジョン関連
-			GameObject BoxCollider2 = GameObject.Find("btn02");                                 //オブジェクトの実体取得
-			BoxCollider2.GetComponent<BoxCollider>().enabled = true;                            //コリジョン関連
-			GameObject BoxCollider3 = GameObject.Find("btn03");                                 //オブジェクトの実体取得
-			BoxCollider3.GetComponent<BoxCollider>().enabled = true;                            //コリジョン関連
-			GameObject BoxCollider4 = GameObject.Find("btn04");                                 //オブジェクトの実体取得
-			BoxCollider4.GetComponent<BoxCollider>().enabled = true;                            //コリジョン関連
+			GameObject btn01 = GameObject.Find("btn01");                                  //オブジェクトの実体取得
+			btn01.GetComponent<BoxCollider>().enabled = true;                             //コリジョン関連
+			GameObject btn02 = GameObject.Find("btn02");                                 //オブジェクトの実体取得
+			btn02.GetComponent<BoxCollider>().enabled = true;                            //コリジョン関連
+			GameObject btn03 = GameObject.Find("btn03");                                 //オブジェクトの実体取得
+			btn03.GetComponent<BoxCollider>().enabled = true;                            //コリジョン関連
+			GameObject btn04 = GameObject.Find("btn04");                                 //オブジェクトの実体取得
+			btn04.GetComponent<BoxCollider>().enabled = true;                            //コリジョン関連
 		}
 	}
 
@@ -262,12 +258,12 @@ void btn04 () {
 	 && Hinthyouji == true
 	){
 			GameObject.Find("SoundManegers").SendMessage("SE_004");              //音声再生
-			GameObject vibration01 = GameObject.Find("signal01");                //オブジェクトの実体取得
-			vibration01.GetComponent <Renderer >().material.color = new Color (0.20f,0.40f,0.00f, 1F);      //ライトの色替
+			GameObject signal01 = GameObject.Find("signal01");                //オブジェクトの実体取得
+			signal01.GetComponent <Renderer >().material.color = new Color (0.20f,0.40f,0.00f, 1F);      //ライトの色替
 			UnRockFlug = true;
 		}else{
-			GameObject vibration01 = GameObject.Find("signal01");                 //オブジェクトの実体取得
-			vibration01.GetComponent <Renderer >().material.color = new Color (0.80f,0.00f,0.00f, 1F);      //ライトの色替
+			GameObject signal01 = GameObject.Find("signal01");                 //オブジェクトの実体取得
+			signal01.GetComponent <Renderer >().material.color = new Color (0.80f,0.00f,0.00f, 1F);      //ライトの色替
 			UnRockFlug = false;
 		}
 	}

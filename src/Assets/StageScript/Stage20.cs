@@ -21,8 +21,8 @@ public class Stage20 : MonoBehaviour
     void Start()
     {
         Physics.gravity = new Vector3(0, -9.81f, 0);
-        int saihaikaikaime = PlayerPrefs.GetInt("Stages");
-        if (saihaikaikaime < 20)
+        int Stages = PlayerPrefs.GetInt("Stages");
+        if (Stages < 20)
         {
             PlayerPrefs.SetInt("Stages", 20);
         }
@@ -158,8 +158,8 @@ public class Stage20 : MonoBehaviour
         {
 
             GameObject.Find("SoundManegers").SendMessage("SE_004");
-            GameObject DoorRotate = GameObject.Find("DoorRotate02");
-            DoorRotate.transform.DORotate(new Vector3(0, 110, 0), 0.3f);
+            GameObject DoorRotate02 = GameObject.Find("DoorRotate02");
+            DoorRotate02.transform.DORotate(new Vector3(0, 110, 0), 0.3f);
 
             GameObject.Find("Dooor02").GetComponent<BoxCollider>().enabled = false;
             rotatehen = 1;
@@ -177,8 +177,8 @@ public class Stage20 : MonoBehaviour
         {
 
             GameObject.Find("SoundManegers").SendMessage("SE_004");
-            GameObject DoorRotate = GameObject.Find("DoorRotate03");
-            DoorRotate.transform.DORotate(new Vector3(0, 110, 0), 0.3f);
+            GameObject DoorRotate03 = GameObject.Find("DoorRotate03");
+            DoorRotate03.transform.DORotate(new Vector3(0, 110, 0), 0.3f);
             GameObject.Find("Dooor03").GetComponent<BoxCollider>().enabled = false;
             rotatehen = 3;
         }
@@ -192,8 +192,8 @@ public class Stage20 : MonoBehaviour
     void Kintama01()
     {
 
-        GameObject DoorRotate = GameObject.Find("DoorRotate02");
-        if (DoorRotate.transform.localEulerAngles.y > 90f)
+        GameObject DoorRotate02 = GameObject.Find("DoorRotate02");
+        if (DoorRotate02.transform.localEulerAngles.y > 90f)
         {
 
             GameObject.Find("SoundManegers").SendMessage("SE_004");
@@ -218,8 +218,8 @@ public class Stage20 : MonoBehaviour
     void Kintama02()
     {
 
-        GameObject DoorRotate = GameObject.Find("DoorRotate03");
-        if (DoorRotate.transform.localEulerAngles.y > 90f)
+        GameObject DoorRotate03 = GameObject.Find("DoorRotate03");
+        if (DoorRotate03.transform.localEulerAngles.y > 90f)
         {
 
             GameObject.Find("SoundManegers").SendMessage("SE_004");

@@ -24,8 +24,8 @@ public class Stage21 : MonoBehaviour
         Physics.gravity = new Vector3(0, -9.81f, 0);
 
 
-        int saihaikaikaime = PlayerPrefs.GetInt("Stages");
-        if (saihaikaikaime < 21)
+        int Stages = PlayerPrefs.GetInt("Stages");
+        if (Stages < 21)
         {
             PlayerPrefs.SetInt("Stages", 21);
         }
@@ -478,9 +478,9 @@ public class Stage21 : MonoBehaviour
     void Toub01()
     {
         GameObject.Find("SoundManegers").SendMessage("SE_001");
-        GameObject target01 = GameObject.Find("MainCamera");
-        target01.transform.DOLocalMove(new Vector3(-0.48f, 1.8f, -1.7f), 0.5f);
-        target01.transform.DORotate(new Vector3(40f, -40, 0), 0.5f);
+        GameObject MainCamera = GameObject.Find("MainCamera");
+        MainCamera.transform.DOLocalMove(new Vector3(-0.48f, 1.8f, -1.7f), 0.5f);
+        MainCamera.transform.DORotate(new Vector3(40f, -40, 0), 0.5f);
         Invoke("YajiActive", 0.3f);
     }
 

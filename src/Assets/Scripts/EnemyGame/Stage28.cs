@@ -68,10 +68,10 @@ public class Stage28 : MonoBehaviour {
 				GameObject.Find ("SoundManegers").SendMessage("SE_004");
 
 				//回転オブジェクトを取得
-				GameObject o = GameObject.Find ("DoorRotate");
+				GameObject DoorRotate = GameObject.Find ("DoorRotate");
 
 				//DO制御
-				o.transform.DORotate (new Vector3 (0, 110, 0), 0.3f, RotateMode.Fast);
+				DoorRotate.transform.DORotate (new Vector3 (0, 110, 0), 0.3f, RotateMode.Fast);
 
 			}
 
@@ -101,10 +101,10 @@ public class Stage28 : MonoBehaviour {
 				GameObject.Find("SoundManegers").SendMessage("SE_016");
 
 				//じいさんのアニメ用オブジェクト
-				GameObject G = GameObject.Find ("Goppachi");
+				GameObject Goppachi = GameObject.Find ("Goppachi");
 
 				//ANIME呼出
-				G.GetComponent<Animator> ().SetBool ("Touch01", true);
+				Goppachi.GetComponent<Animator> ().SetBool ("Touch01", true);
 
 				//点火エフェクト呼出
 				GameObject Pfab = (GameObject)Resources.Load ("Fire002");
@@ -143,10 +143,10 @@ public class Stage28 : MonoBehaviour {
 				GameObject.Find ("SoundManegers").SendMessage ("SE_017");
 
 				//じいさんのアニメ用オブジェクト
-				GameObject S = GameObject.Find ("Goppachi");
+				GameObject Goppachi = GameObject.Find ("Goppachi");
 
 				//ANIME呼出
-				S.GetComponent<Animator> ().SetBool ("Touch01", true);
+				Goppachi.GetComponent<Animator> ().SetBool ("Touch01", true);
 
 				//オヤジモーション復帰タイマー
 				Invoke ("Chien001", 0.8f);
@@ -159,10 +159,10 @@ public class Stage28 : MonoBehaviour {
 		OyajiTouch = false;
 
 		//じいさん用ANIMEオブジェクト
-		GameObject G = GameObject.Find ("Goppachi");
+		GameObject Goppachi = GameObject.Find ("Goppachi");
 
 		//ANIME停止用
-		G.GetComponent<Animator> ().SetBool ("Touch01", false);
+		Goppachi.GetComponent<Animator> ().SetBool ("Touch01", false);
 	
 	}
 
@@ -190,9 +190,9 @@ public class Stage28 : MonoBehaviour {
 			GameObject.Find("Item02").SendMessage("ChangeSp01");
 
 			//Toub03のタッチ用コライダー
-			BoxCollider yo = GameObject.Find ("Toub03").GetComponent<BoxCollider> ();
+			BoxCollider Toub03Collider = GameObject.Find ("Toub03").GetComponent<BoxCollider> ();
 			//タッチ可能にする
-			yo.enabled = true;
+			Toub03Collider.enabled = true;
 
 			//役目終了につき削除
 			Destroy (GameObject.Find ("Itemget01"));
@@ -235,15 +235,15 @@ public class Stage28 : MonoBehaviour {
 
 
 		//押し込み用オブジェクトを取得
-		GameObject P = GameObject.Find("Plant01");
+		GameObject Plant01 = GameObject.Find("Plant01");
 		//押し込み用オブジェクトのＹ座標が1.07以下であるならば...
-		if (P.transform.localPosition.y <= 1.07f) {
+		if (Plant01.transform.localPosition.y <= 1.07f) {
 
 			//効果音
 			GameObject.Find("SoundManegers").SendMessage("SE_006");
 
 			//DO・・・押し込む動き
-			P.transform.DOLocalMove(new Vector3(P.transform.localPosition.x,1.3f,P.transform.localPosition.z),0.1f,false);
+			Plant01.transform.DOLocalMove(new Vector3(Plant01.transform.localPosition.x,1.3f,Plant01.transform.localPosition.z),0.1f,false);
 
 			//戻し処理制御
 			Invoke("Plant01Chien01",0.2f);
@@ -254,10 +254,10 @@ public class Stage28 : MonoBehaviour {
 	void Plant01Chien01(){
 
 		//押し込み用オブジェクトを取得
-		GameObject P = GameObject.Find("Plant01");
+		GameObject Plant01 = GameObject.Find("Plant01");
 
 		//DO・・・もとの位置に戻す
-		P.transform.DOLocalMove(new Vector3(P.transform.localPosition.x,1.06f,P.transform.localPosition.z),0.1f,false);
+		Plant01.transform.DOLocalMove(new Vector3(Plant01.transform.localPosition.x,1.06f,Plant01.transform.localPosition.z),0.1f,false);
 	
 	}
 
@@ -270,16 +270,16 @@ public class Stage28 : MonoBehaviour {
 
 
 		//押し込み用オブジェクトを取得
-		GameObject P = GameObject.Find("Plant02");
+		GameObject Plant02 = GameObject.Find("Plant02");
 
 		//押し込み用オブジェクトのＹ座標が1.07以下であるならば...
-		if (P.transform.localPosition.y <= 1.07f) {
+		if (Plant02.transform.localPosition.y <= 1.07f) {
 
 			//効果音
 			GameObject.Find("SoundManegers").SendMessage("SE_006");
 
 			//DO・・・押し込む
-			P.transform.DOLocalMove(new Vector3(P.transform.localPosition.x,1.3f,P.transform.localPosition.z),0.1f,false);
+			Plant02.transform.DOLocalMove(new Vector3(Plant02.transform.localPosition.x,1.3f,Plant02.transform.localPosition.z),0.1f,false);
 
 			//戻し制御
 			Invoke("Plant02Chien01",0.2f);
@@ -291,10 +291,10 @@ public class Stage28 : MonoBehaviour {
 	void Plant02Chien01(){
 
 		//押し込み用オブジェクトを取得
-		GameObject P = GameObject.Find("Plant02");
+		GameObject Plant02 = GameObject.Find("Plant02");
 
 		//　DO・・・もとの位置に戻す
-		P.transform.DOLocalMove(new Vector3(P.transform.localPosition.x,1.06f,P.transform.localPosition.z),0.1f,false);
+		Plant02.transform.DOLocalMove(new Vector3(Plant02.transform.localPosition.x,1.06f,Plant02.transform.localPosition.z),0.1f,false);
 
 	}
 
@@ -303,16 +303,16 @@ public class Stage28 : MonoBehaviour {
 	void sankakucoon(){
 
 		//三角オブジェ
-		GameObject C = GameObject.Find ("sankakucoon");
+		GameObject sankakucoon = GameObject.Find ("sankakucoon");
 
 		//Y座標が0.01以下の場合は押す
-		if (C.transform.localPosition.y <= 0.01f) {
+		if (sankakucoon.transform.localPosition.y <= 0.01f) {
 
 			//効果音
 			GameObject.Find("SoundManegers").SendMessage("SE_006");
 
 			//DO・・・move
-			C.transform.DOLocalMove(new Vector3(C.transform.localPosition.x,0.3f,C.transform.localPosition.z),0.1f,false);
+			sankakucoon.transform.DOLocalMove(new Vector3(sankakucoon.transform.localPosition.x,0.3f,sankakucoon.transform.localPosition.z),0.1f,false);
 
 			//戻し用
 			Invoke("sankakucoonChien",0.6f);
@@ -323,10 +323,10 @@ public class Stage28 : MonoBehaviour {
 	void sankakucoonChien(){
 
 		//三角オブジェ
-		GameObject C = GameObject.Find ("sankakucoon");
+		GameObject sankakucoon = GameObject.Find ("sankakucoon");
 
 		//DO・・・move　標準位置へ
-		C.transform.DOLocalMove(new Vector3(C.transform.localPosition.x,0,C.transform.localPosition.z),0.1f,false);
+		sankakucoon.transform.DOLocalMove(new Vector3(sankakucoon.transform.localPosition.x,0,sankakucoon.transform.localPosition.z),0.1f,false);
 
 	}
 
@@ -338,9 +338,9 @@ public class Stage28 : MonoBehaviour {
 		GameObject.Find ("SoundManegers").SendMessage ("SE_001");
 
 		//DO・・・カメラ移動系動き
-		GameObject C = GameObject.Find ("MainCamera");
-		C.transform.DOLocalMove (new Vector3 (0.23f, 1.6f, -2.7f), 0.5f, false);
-		C.transform.DORotate (new Vector3 (40, 25, 0), 0.5f, RotateMode.Fast);
+		GameObject MainCamera = GameObject.Find ("MainCamera");
+		MainCamera.transform.DOLocalMove (new Vector3 (0.23f, 1.6f, -2.7f), 0.5f, false);
+		MainCamera.transform.DORotate (new Vector3 (40, 25, 0), 0.5f, RotateMode.Fast);
 
 		//少し遅らせて呼出
 		Invoke ("YajiActive", 0.3f);

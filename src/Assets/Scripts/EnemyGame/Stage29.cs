@@ -81,10 +81,10 @@ public class Stage29 : MonoBehaviour {
 						GameObject.Find ("SoundManegers").SendMessage ("SE_004");
 
 						//回転オブジェクトを取得
-						GameObject o = GameObject.Find ("DoorRotate");
+						GameObject DoorRotate = GameObject.Find ("DoorRotate");
 
 						//DO制御
-						o.transform.DORotate (new Vector3 (0, 110, 0), 0.3f, RotateMode.Fast);
+						DoorRotate.transform.DORotate (new Vector3 (0, 110, 0), 0.3f, RotateMode.Fast);
 
 						//ドアが開いたらボタンとスライダーを効かないようにする
 						GameObject.Find ("Btn01").GetComponent<BoxCollider> ().enabled = false;
@@ -329,8 +329,8 @@ public class Stage29 : MonoBehaviour {
 
 
 			//信号を緑に変更
-			GameObject S = GameObject.Find ("signal01");
-			S.GetComponent<Renderer> ().material.color = new Color (0.2f, 0.4f, 0, 1);
+			GameObject signal01 = GameObject.Find ("signal01");
+			signal01.GetComponent<Renderer> ().material.color = new Color (0.2f, 0.4f, 0, 1);
 
 			//回る壁移転可能フラグがＯＮ
 			UnRockFlug = true;
@@ -338,8 +338,8 @@ public class Stage29 : MonoBehaviour {
 		} else {
 
 			//信号を赤に変更
-			GameObject O = GameObject.Find ("signal01");
-			O.GetComponent<Renderer> ().material.color = new Color (0.8f, 0, 0, 1);
+			GameObject signal01 = GameObject.Find ("signal01");
+			signal01.GetComponent<Renderer> ().material.color = new Color (0.8f, 0, 0, 1);
 
 			//回る壁移転可能フラグがＯＦＦ
 			UnRockFlug = false;
