@@ -89,9 +89,9 @@ public class Stage13 : MonoBehaviour {
 
 			GameObject.Find ("SoundManegers").SendMessage ("SE_019");
 			GameObject.Find ("kowareita").GetComponent<BoxCollider> ().enabled = false;
-			GameObject Fuda = GameObject.Find("kowareboxFuta");
-			Fuda.transform.DOLocalMove(new Vector3(-0.2f,0.28f,0) , 0.2f);
-			Fuda.transform.DOLocalRotate(new Vector3(0,0,25) , 0.2f);
+			GameObject kowareboxFuta = GameObject.Find("kowareboxFuta");
+			kowareboxFuta.transform.DOLocalMove(new Vector3(-0.2f,0.28f,0) , 0.2f);
+			kowareboxFuta.transform.DOLocalRotate(new Vector3(0,0,25) , 0.2f);
 			Invoke ("kowareitaChien", 0.2f);
 		} else {
 			GameObject.Find ("SoundManegers").SendMessage ("SE_011");

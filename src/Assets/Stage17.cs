@@ -67,8 +67,8 @@ public class Stage17 : MonoBehaviour {
 			Item03=4;
 			GameObject.Find("Item03").SendMessage("ChangeSp04");
 
-			GameObject UVBLight = (GameObject)Resources.Load("Showersplash");
-			Instantiate(UVBLight, new Vector3(0.0f, 0.35f, -1.2f), Quaternion.identity);
+			GameObject Showersplash = (GameObject)Resources.Load("Showersplash");
+			Instantiate(Showersplash, new Vector3(0.0f, 0.35f, -1.2f), Quaternion.identity);
 		}
 	}//Toub04
 

@@ -266,11 +266,11 @@ public class Stage37 : MonoBehaviour {
             GameObject.Find("Btn06").GetComponent<BoxCollider>().enabled = false;
 
             GameObject Chikyu = GameObject.Find("Chikyu");
-            GameObject Door = GameObject.Find("st35fbxciecle");
+            GameObject st35fbxciecle = GameObject.Find("st35fbxciecle");
 
             Chikyu.transform.DOLocalMove(new Vector3(0f, 0.2f, -1f), 1f);
 
-            Door.transform.DOLocalMove(new Vector3(0f, -0.3f, -1f), 0.5f);
+            st35fbxciecle.transform.DOLocalMove(new Vector3(0f, -0.3f, -1f), 0.5f);
 
             Invoke("BtnHanteiChi", 0.5f);
 
